@@ -1,0 +1,6 @@
+namespace VelbeTix.DAL
+{
+    internal class DALUsing
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace VelbeTix.Web
+{
+    public partial class Custom_FileNotFound
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,35 @@
+namespace VelbeTix.Web
+{
+
+    public partial class Ralnevik_Room_Manage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label lblManage;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl search;
+        protected global::System.Web.UI.WebControls.Label lblA_Code;
+        protected global::System.Web.UI.WebControls.TextBox txtA_Code;
+        protected global::System.Web.UI.WebControls.Label lblA_RoomTypeID;
+        protected global::System.Web.UI.WebControls.DropDownList ddlA_RoomTypeID;
+        protected global::System.Web.UI.WebControls.Label lblA_Sort;
+        protected global::System.Web.UI.WebControls.TextBox txtA_Sort;
+        protected global::System.Web.UI.WebControls.Button btnSearch;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl operate;
+        protected global::System.Web.UI.WebControls.Button btnInsert;
+        protected global::System.Web.UI.WebControls.Button btnUpdate;
+        protected global::System.Web.UI.WebControls.Button btnDelete;
+        protected global::System.Web.UI.WebControls.Button btnView;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl State;
+        protected global::System.Web.UI.WebControls.Button btnState0;
+        protected global::System.Web.UI.WebControls.Button btnState1;
+        protected global::System.Web.UI.WebControls.Button btnState2;
+        protected global::System.Web.UI.WebControls.Button btnState3;
+        protected global::System.Web.UI.WebControls.Button btnState4;
+        protected global::System.Web.UI.WebControls.Button btnState5;
+        protected global::System.Web.UI.WebControls.Button btnState6;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl content;
+        protected global::VelbeTix.Web.Controls.GridView GridView1;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl pager;
+        protected global::VelbeTix.Web.Controls.Pager Pager1;
+    }
+}

@@ -1,0 +1,29 @@
+/*
+ * Sign-in page with no load-time work. The login button hands everything to Safe.Login, which
+ * takes no arguments, so this code passes none of the text box values itself.
+ */
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using VelbeTix.Model;
+using VelbeTix.DAL;
+using VelbeTix.DAL.PageHelper;
+
+namespace VelbeTix.Web
+{
+    public partial class Index_Login : BasePage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+        protected void btnLogin_Click(object sender, EventArgs e)
+        {
+            Safe.Login();
+        }
+    }
+}
