@@ -8,7 +8,7 @@ using VelbeTix.Model;
 
 namespace VelbeTix.DAL
 {
-    public class PageHelper
+    namespace PageHelper
     {
         public class BasePage : System.Web.UI.Page
         {

@@ -20,7 +20,7 @@ namespace VelbeTix.Web
     [Anthem.Namespace("Tree")]
 	public partial class Index1 : DAL.PageHelper.BasePage
     {
-        BLL.BLLIndex bll = new BLL.BLLIndex();
+        DAL.DALIndex bll = new DAL.DALIndex();
         public string lblUserNo = "";
         public string yyyyMMdd = "";
         public string MMdd = "";
