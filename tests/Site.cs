@@ -6,6 +6,9 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Web;
 
+// one site, one database: the tests run one at a time
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VelbeTix.Tests
 {
     /// <summary>
