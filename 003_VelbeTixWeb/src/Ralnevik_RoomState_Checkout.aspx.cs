@@ -122,6 +122,7 @@ namespace VelbeTix.Web
 
         protected void btnInsert_Click(object sender, EventArgs e)
         {
+            if (!IsValid) return;
             double zero = Convert.ToDouble(lblZero.Text);
             double PayAmount=Convert.ToDouble(txtPayAmount.Text);
             if (zero < 0)
@@ -192,7 +193,8 @@ namespace VelbeTix.Web
             {
                 Utils.Utils.Alert("结账失败！");
             }
-            Utils.Utils.uiWindow_Close("btnBind");//关闭弹出窗口
+            Session["Checkout"] = dt;//账单交给 Ralnevik_JD_Print 打印
+            Utils.Utils.uiWindow_Close("btnBind", flag1 ? "JD=" + rldList[0].ID : "");//关闭弹出窗口
         }
 
         protected void btnClose_Click(object sender, EventArgs e)
@@ -202,6 +204,7 @@ namespace VelbeTix.Web
 
         protected void txtPayAmount_TextChanged(object sender, EventArgs e)
         {
+            if (!IsValid) return;
             double RealAmount=Convert.ToDouble(txtActualAmount.Text);
             double PayAmount = Convert.ToDouble(txtPayAmount.Text);
             lblZero.Text =Convert.ToDouble((PayAmount - RealAmount)).ToString("0.0");

@@ -35,7 +35,6 @@ namespace VelbeTix.Web.Manage
 
         private void req()
         {
-            int RoomID = Convert.ToInt32(Utils.Utils.Request("RoomID"));
             int RoomInID = Convert.ToInt32(Utils.Utils.Request("RoomInID"));
             Ralnevik_RoomInInfo model = new DALRalnevik_RoomIn().GetOfObject(RoomInID);
             if (model != null)

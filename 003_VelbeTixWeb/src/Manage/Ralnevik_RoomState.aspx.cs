@@ -174,6 +174,10 @@ namespace VelbeTix.Web.Manage
                     // src, and the hidden iframe loads Ralnevik_KD_Print.aspx with it.
                     Literal1.Text = "<iframe src=\"Ralnevik_KD_Print.aspx?ID=" + System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(ID0)) + "\" style=\"display:none\"></iframe>";
                 }
+                if (op_open.IndexOf("JD") != -1)//结帐: "JD=" + 入住ID, 打印结帐单
+                {
+                    Literal1.Text = "<iframe src=\"Ralnevik_JD_Print.aspx?RoomInID=" + System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(op_open.Substring(3))) + "\" style=\"display:none\"></iframe>";
+                }
             }
         }
 
