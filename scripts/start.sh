@@ -12,6 +12,7 @@ export MONO_IOMAP=all
 export NUMBER_OF_PROCESSORS="${NUMBER_OF_PROCESSORS:-$(nproc)}"
 export PROCESSOR_IDENTIFIER="${PROCESSOR_IDENTIFIER:-$(uname -m)}"
 mkdir -p "$RUN/tmp" "$SITE/App_Data"
+[ -f "$SITE/bin/VelbeTix.Web.dll" ] || dotnet build "$ROOT/VelbeTix.slnx" -c Release -nologo -v q
 if [ ! -f "$SITE/App_Data/velbetix.db" ]; then
   mono "$SITE/bin/SqlServerStandIn.exe" run "$SITE/App_Data/velbetix.db" "$SITE/App_Data/schema.sql"
 fi
