@@ -62,6 +62,19 @@ namespace VelbeTix.Tests
             return Post(v);
         }
 
+        /// <summary>Posts values and files (field name -> file name, bytes) as multipart/form-data: to path, or else as the current page's form with its fields.</summary>
+        public string PostFiles(IDictionary<string, string> values, IDictionary<string, Tuple<string, byte[]>> files, string path = null)
+        {
+            Dictionary<string, string> form = path == null ? Fields() : new Dictionary<string, string>();
+            foreach (var kv in values) form[kv.Key] = kv.Value;
+            MultipartFormDataContent content = new MultipartFormDataContent();
+            foreach (var kv in form) content.Add(new StringContent(kv.Value), kv.Key);
+            foreach (var f in files) content.Add(new ByteArrayContent(f.Value.Item2), f.Key, f.Value.Item1);
+            string action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value;
+            Uri target = path != null ? new Uri(Url + "/" + path.TrimStart('/')) : new Uri(new Uri(Url + Path), HttpUtility.HtmlDecode(action));
+            return Send(new HttpRequestMessage(HttpMethod.Post, target) { Content = content });
+        }
+
         /// <summary>The form's input, select and textarea values as the browser would send them (no buttons).</summary>
         public Dictionary<string, string> Fields()
         {

@@ -25,6 +25,8 @@ namespace VelbeTix.Web
                     switch (action)
                     {                        
                         case "N25_Files":
+                            foreach (Model.Web_File_RecycleInfo m in new DAL.DALWeb_File_Recycle().GetOfObject("FileId", Convert.ToInt32(ids))) download(m.FilePath);
+                            Response.End();
                             break;
                     }
                 }
@@ -73,7 +75,7 @@ namespace VelbeTix.Web
                 try
                 {
                     //头信息，指定文件大小，让浏览器能够显示下载进度
-                    _Response.AddHeader("Accept-Ranges ", "bytes ");
+                    _Response.AddHeader("Accept-Ranges", "bytes ");
                     _Response.Buffer = false;
                     //定义获取文件长度
                     long fileLength = myFile.Length;
