@@ -71,7 +71,7 @@ namespace VelbeTix.Tests
                 string tag = m.Value, name = Attr(tag, "name"), type = Attr(tag, "type").ToLower();
                 if (name == "" || type == "submit" || type == "button" || type == "image" || type == "file") continue;
                 if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(tag, "checked", RegexOptions.IgnoreCase)) continue;
-                f[name] = HttpUtility.HtmlDecode(Attr(tag, "value"));
+                f[name] = type == "checkbox" && Attr(tag, "value") == "" ? "on" : HttpUtility.HtmlDecode(Attr(tag, "value"));
             }
             foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
             {
