@@ -91,7 +91,7 @@ namespace VelbeTix.DAL
         {
             SubTables st = new SubTables();
             DALRalnevik_ChangeUser dal = new DALRalnevik_ChangeUser();
-            Ralnevik_ChangeUserInfo src = dal.GetOfObject("NowUserName", Safe.ChkUserLogin().UserNo, "State", "未交班");
+            Ralnevik_ChangeUserInfo src = dal.GetOfObject("NowUserName", GetCurrUserNo(), "State", "未交班");
             if (src != null)
             {
                 SubFields sf = null;
@@ -376,6 +376,55 @@ namespace VelbeTix.DAL
             return db.GetInstance().DataTable(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
 		}
 		#endregion
+
+        #region 交班报表
+        /// <summary>
+        /// 交班记录列表(ID为0时为全部), OpenDate 为上一班的交班时间, CloseDate 为本班的交班时间(未交班时为当前时间)
+        /// </summary>
+        public DataTable GetChangeUserListByID(int ID)
+        {
+            StringBuilder dbstr = null;
+            dbstr = new StringBuilder();
+            dbstr.Append(" Select ");
+            dbstr.Append(" A.*, ");
+            dbstr.Append(" isnull((Select Top 1 B.NowDate From Ralnevik_ChangeUser B Where B.ID<A.ID Order By B.ID Desc),'1900-01-01') As OpenDate, ");
+            dbstr.Append(" (Case When A.State='已交班' Then A.NowDate Else getdate() End) As CloseDate ");
+            dbstr.Append(" From Ralnevik_ChangeUser A ");
+            dbstr.Append(" Where 1=1 ");
+            SubFields sf = null;
+            sf = new SubFields();
+            if (ID > 0)
+            {
+                dbstr.Append(" And A.ID=@ID ");
+                sf.Add("ID", ID, 0, SubFieldType.Int);
+            }
+            dbstr.Append(" Order By A.ID Desc ");
+            dbstr = db.dbo(dbstr);
+            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
+            return ReturnValue;
+        }
+        /// <summary>
+        /// 班次明细: OpenDate 至 CloseDate 之间开单或结帐的住宿记录
+        /// </summary>
+        public DataTable GetChangeUserDetail(string OpenDate, string CloseDate)
+        {
+            StringBuilder dbstr = null;
+            dbstr = new StringBuilder();
+            dbstr.Append(" Select ");
+            dbstr.Append(" RoomCode,GuestName,InTime,LeaveTime,Deposit,ReceivableAmount,PayAmount,State,UserName ");
+            dbstr.Append(" From Ralnevik_RoomIn ");
+            dbstr.Append(" Where (InTime>=@OpenDate And InTime<@CloseDate) ");
+            dbstr.Append(" Or (State='结帐' And LeaveTime>=@OpenDate And LeaveTime<@CloseDate) ");
+            dbstr.Append(" Order By InTime Asc ");
+            dbstr = db.dbo(dbstr);
+            SubFields sf = null;
+            sf = new SubFields();
+            sf.Add("OpenDate", OpenDate, 0, SubFieldType.varchar);
+            sf.Add("CloseDate", CloseDate, 0, SubFieldType.varchar);
+            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
+            return ReturnValue;
+        }
+        #endregion
         #region 登陆日志
         private static void Open(Ralnevik_ChangeUserInfo src, ref SubTables t)
         {

@@ -340,4 +340,6 @@ INSERT INTO PermissionsOfBasic (PerId, PerName, PerParentId, PerSort, PerControl
 INSERT INTO PermissionsOfBasic (PerId, PerName, PerParentId, PerSort, PerControls, PerIsShow, PerIsLock, PerIsVisible, PerIsEdit, PerPage, PerPageSite, PerTarget) VALUES (71, '修改', 23, 71, 'btnUpdate', '0', '0', '1', '1', 'Web_File_Recycle_Operate.aspx?', '../Index/', '0');
 INSERT INTO PermissionsOfBasic (PerId, PerName, PerParentId, PerSort, PerControls, PerIsShow, PerIsLock, PerIsVisible, PerIsEdit, PerPage, PerPageSite, PerTarget) VALUES (72, '查看', 23, 72, 'btnView', '0', '0', '1', '1', 'Web_File_Recycle_View.aspx?', '../Index/', '0');
 INSERT INTO PermissionsOfBasic (PerId, PerName, PerParentId, PerSort, PerControls, PerIsShow, PerIsLock, PerIsVisible, PerIsEdit, PerPage, PerPageSite, PerTarget) VALUES (73, '删除', 23, 73, 'btnDelete', '0', '0', '1', '1', '', '', '0');
+-- The shift report (Ralnevik_ChangeUser_Report, read through Safe.InitManage) has no other way in: a menu page.
+INSERT INTO PermissionsOfBasic (PerId, PerName, PerParentId, PerSort, PerControls, PerIsShow, PerIsLock, PerIsVisible, PerIsEdit, PerPage, PerPageSite, PerTarget) VALUES (74, '交班报表', 4, 74, '', '1', '1', '1', '1', 'Ralnevik_ChangeUser_Report.aspx', '../Index/', '0');
 GO

@@ -166,10 +166,10 @@ namespace VelbeTix.Web
                 {
                     txtNowDownAmount.Text = "0.0";
                 }
-                // Both results add the down amount to the saved bases, and txtAmount also adds a;
+                // Both results add the down amount: the due label to the saved due, txtAmount to a;
                 // e.g. saved due 170 with down 10 gives 180.0.
                 lblNowShouldAmount.Text = Convert.ToDouble(Convert.ToDouble(ViewState["NowShouldAmount"]) + Convert.ToDouble(txtNowDownAmount.Text)).ToString("0.0");
-                txtAmount.Text = Convert.ToDouble(Convert.ToDouble(ViewState["Amount"]) + Convert.ToDouble(txtNowDownAmount.Text) + a).ToString("0.0");
+                txtAmount.Text = Convert.ToDouble(Convert.ToDouble(txtNowDownAmount.Text) + a).ToString("0.0");
             }
             catch (Exception ex)
             {

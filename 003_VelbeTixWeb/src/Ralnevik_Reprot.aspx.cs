@@ -73,8 +73,8 @@ namespace VelbeTix.Web
                     {
                         DataRow dr = dt.NewRow();
                         dr[0] = i.ToString();
-                        DataRow[] dtRows = j.Select(" tt='" + i.ToString() + "'");
-                        dr[1] = dtRows.Length > 0 ? Convert.ToSingle(dtRows[0][0].ToString()) : 0;
+                        DataRow[] dtRows = j.Select(" tt='" + i.ToString("00") + "'");
+                        dr[1] = dtRows.Length > 0 ? Convert.ToSingle(j.Compute("sum(ReceivableAmount)", " tt='" + i.ToString("00") + "'")) : 0;
                         dt.Rows.Add(dr);
                     }
                     CreatGraph("3", "本日营业额报表", "小时", "Rmb", "0", "0", dt);

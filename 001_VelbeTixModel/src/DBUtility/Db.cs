@@ -149,7 +149,7 @@ namespace VelbeTix.DBUtility
         {
             List<T> list = new List<T>();
             foreach (DataRow dr in DataTable(sql, f).Rows) list.Add(ToObject<T>(dr));
-            return list;
+            return list.Count > 0 ? list : null;//无记录时为 null: GetOfObject 在非 null 时取 [0]
         }
 
         public T DataTableObject<T>(string sql, SubFields f)
