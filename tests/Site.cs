@@ -71,6 +71,7 @@ namespace VelbeTix.Tests
                 string tag = m.Value, name = Attr(tag, "name"), type = Attr(tag, "type").ToLower();
                 if (name == "" || type == "submit" || type == "button" || type == "image" || type == "file") continue;
                 if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(tag, "checked", RegexOptions.IgnoreCase)) continue;
+                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(tag, "\\svalue=", RegexOptions.IgnoreCase)) { f[name] = "on"; continue; }// as a browser sends it
                 f[name] = HttpUtility.HtmlDecode(Attr(tag, "value"));
             }
             foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline | RegexOptions.IgnoreCase))

@@ -149,7 +149,7 @@ namespace VelbeTix.DBUtility
         {
             List<T> list = new List<T>();
             foreach (DataRow dr in DataTable(sql, f).Rows) list.Add(ToObject<T>(dr));
-            return list;
+            return list.Count > 0 ? list : null;//没有记录时为 null: GetOfObject 取 li[0] 前只判断 null
         }
 
         public T DataTableObject<T>(string sql, SubFields f)
