@@ -25,7 +25,8 @@ namespace VelbeTix.Web
                     switch (action)
                     {                        
                         case "N25_Files":
-                            foreach (Model.Web_File_RecycleInfo m in new DAL.DALWeb_File_Recycle().GetOfObject("FileId", Convert.ToInt32(ids))) download(m.FilePath);
+                            Model.Web_File_RecycleInfo m = new DAL.DALWeb_File_Recycle().GetOfObject(Convert.ToInt32(ids));
+                            if (m != null) download(m.FilePath);
                             Response.End();
                             break;
                     }
