@@ -29,7 +29,7 @@
         <asp:Label ID="lblA_PayType" runat="server" Text="付款方式：" /><asp:DropDownList ID="txtA_PayType" runat="server">
             <asp:ListItem Value="">=全部=</asp:ListItem>
             <asp:ListItem>现金</asp:ListItem>
-            <asp:ListItem>信用卡</asp:ListItem>
+            <asp:ListItem>刷卡</asp:ListItem>
             <asp:ListItem>支票</asp:ListItem>
         </asp:DropDownList>
         <asp:Label ID="lblA_GuestName" runat="server" Text="宾客姓名：" /><asp:TextBox ID="txtA_GuestName" runat="server" Width="80" />
@@ -45,7 +45,7 @@
     </div>
     <div id="PayType" runat="server">付款方式：
         <asp:Button ID="btnPayType0" runat="server" Text="现金" CommandArgument="现金" OnClick="btnPayType_Click" />
-        <asp:Button ID="btnPayType1" runat="server" Text="信用卡" CommandArgument="信用卡" OnClick="btnPayType_Click" />
+        <asp:Button ID="btnPayType1" runat="server" Text="刷卡" CommandArgument="刷卡" OnClick="btnPayType_Click" />
         <asp:Button ID="btnPayType2" runat="server" Text="支票" CommandArgument="支票" OnClick="btnPayType_Click" />
     </div>
     <div id="GuestSex" runat="server">宾客性别：
@@ -54,9 +54,9 @@
     </div>
     <div id="IDCardType" runat="server">证件类型：
         <asp:Button ID="btnIDCardType0" runat="server" Text="身份证" CommandArgument="身份证" OnClick="btnIDCardType_Click" />
-        <asp:Button ID="btnIDCardType1" runat="server" Text="驾驶证" CommandArgument="驾驶证" OnClick="btnIDCardType_Click" />
+        <asp:Button ID="btnIDCardType1" runat="server" Text="护照" CommandArgument="护照" OnClick="btnIDCardType_Click" />
         <asp:Button ID="btnIDCardType2" runat="server" Text="军官证" CommandArgument="军官证" OnClick="btnIDCardType_Click" />
-        <asp:Button ID="btnIDCardType3" runat="server" Text="护照" CommandArgument="护照" OnClick="btnIDCardType_Click" />
+        <asp:Button ID="btnIDCardType3" runat="server" Text="驾驶证" CommandArgument="驾驶证" OnClick="btnIDCardType_Click" />
         <asp:Button ID="btnIDCardType4" runat="server" Text="学生证" CommandArgument="学生证" OnClick="btnIDCardType_Click" />
         <asp:Button ID="btnIDCardType5" runat="server" Text="港澳通行证" CommandArgument="港澳通行证" OnClick="btnIDCardType_Click" />
         <asp:Button ID="btnIDCardType6" runat="server" Text="其他" CommandArgument="其他" OnClick="btnIDCardType_Click" />

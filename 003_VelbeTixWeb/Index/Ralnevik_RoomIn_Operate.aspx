@@ -36,7 +36,7 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidatorInNumber1" runat="server" ControlToValidate="txtInNumber" ErrorMessage="宾客人数不能为空" Text="*" /></td></tr>
         <tr><td>付款方式：</td><td><asp:DropDownList ID="txtPayType" runat="server">
                 <asp:ListItem>现金</asp:ListItem>
-                <asp:ListItem>信用卡</asp:ListItem>
+                <asp:ListItem>刷卡</asp:ListItem>
                 <asp:ListItem>支票</asp:ListItem>
             </asp:DropDownList>
             <asp:RequiredFieldValidator ID="RequiredFieldValidatorPayType1" runat="server" ControlToValidate="txtPayType" ErrorMessage="付款方式不能为空" Text="*" /></td></tr>
@@ -51,9 +51,9 @@
             </asp:DropDownList></td></tr>
         <tr><td>证件类型：</td><td><asp:DropDownList ID="txtIDCardType" runat="server">
                 <asp:ListItem>身份证</asp:ListItem>
-                <asp:ListItem>驾驶证</asp:ListItem>
-                <asp:ListItem>军官证</asp:ListItem>
                 <asp:ListItem>护照</asp:ListItem>
+                <asp:ListItem>军官证</asp:ListItem>
+                <asp:ListItem>驾驶证</asp:ListItem>
                 <asp:ListItem>学生证</asp:ListItem>
                 <asp:ListItem>港澳通行证</asp:ListItem>
                 <asp:ListItem>其他</asp:ListItem>

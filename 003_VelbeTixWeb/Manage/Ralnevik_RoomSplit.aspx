@@ -9,7 +9,7 @@
     <form id="form1" runat="server">
     <table>
         <tr>
-            <td valign="top">合并的账单 (勾选要拆分的房间)<br /><asp:TreeView ID="TreeView1" runat="server" ExpandDepth="1" /></td>
+            <td valign="top">合并的账单 (勾选要拆分的房间)<br /><asp:TreeView ID="TreeView1" runat="server" /></td>
             <td><asp:Button ID="btnAdd" runat="server" Text="拆出" OnClick="btnAdd_Click" /></td>
             <td valign="top">拆分出的房间<br /><asp:ListBox ID="ListBox2" runat="server" Rows="10" Width="120" /></td>
         </tr>
