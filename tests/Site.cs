@@ -37,6 +37,12 @@ namespace VelbeTix.Tests
             return s;
         }
 
+        /// <summary>Sends a browser's User-Agent from now on, so pages render their client script (validators) as for a browser.</summary>
+        public void AsBrowser()
+        {
+            http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
+        }
+
         public string Get(string path)
         {
             return Send(new HttpRequestMessage(HttpMethod.Get, Url + "/" + path.TrimStart('/')));

@@ -350,7 +350,7 @@ namespace VelbeTix.DAL
 				dbSF.Add("A_UserGroupId_S", A_UserGroupId_S, 0 , SubFieldType.Int);
 			}
 			DataTable ds = db.GetInstance().ExecutePager(PagerType.RowNumber, pager.PageIndex, pager.PageSize, Sorting, Fields.ToString()
-                                                            , Tables, gv.GetSort == "" ? " Order By "+Sorting+" Desc" : GetSortOrder(gv.GetSort, " Order By "+Sorting+" Desc") 
+                                                            , Tables, gv.GetSort == "" ? " Order By "+Sorting+" Desc" : GetSortOrder(System.Text.RegularExpressions.Regex.Replace(gv.GetSort, "order by", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase), " Order By "+Sorting+" Desc") 
                                                             , " 1=1 " + strWhere.ToString()
                                                             , dbSF
                                                             , out allPageCount, out allRecordCount, out currentPageStart, out currentPageEnd);

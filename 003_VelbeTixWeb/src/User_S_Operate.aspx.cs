@@ -209,16 +209,6 @@ else
 	User_Sinfo.UserAddDate_S= Convert.ToDateTime(UserAddDate_S);
 	User_Sinfo.UserId_S= Convert.ToInt32(UserId_S);
 
-	//未输入新密码时保留原密码
-	if (UserPwd_S.Length == 0)
-	{
-		DataTable dtPwd = obj.GetOfUpdate(User_Sinfo.UserId_S);
-		if (dtPwd.Rows.Count > 0)
-		{
-			User_Sinfo.UserPwd_S = GetSafeData.String(dtPwd.Rows[0]["UserPwd_S"]);
-		}
-	}
-
                 //修改操作
                 bool  flag = obj.Update(User_Sinfo);
                 if (flag)
