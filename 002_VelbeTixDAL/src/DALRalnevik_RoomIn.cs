@@ -633,7 +633,7 @@ namespace VelbeTix.DAL
 			SubFields strSqlPar;
 			foreach (System.Web.UI.WebControls.ListItem li in codes)
 			{
-				pAccountNumber = "ZD" + DateTime.Now.ToString("yyyyMMddHHmm" + (i < 10 ? "0" + i.ToString() : i.ToString() + ""));
+				pAccountNumber = "ZD" + DateTime.Now.ToString("yyyyMMddHHmmss" + (i < 10 ? "0" + i.ToString() : i.ToString() + ""));
 				strSqlPar = new SubFields();
 				strSqlPar.Add("NewAccountNumber", pAccountNumber, 0, SubFieldType.varchar);
 				strSqlPar.Add("RoomCode", li.Value, 0, SubFieldType.varchar);
