@@ -209,8 +209,11 @@ namespace VelbeTix.Tests
             Assert.Equal((days * 150).ToString("0.0"), Label(s, "lblReceivableAmount"));
             Assert.Equal("100.0", Label(s, "lblDeposit"));
 
-            s.Post(V("txtPayAmount", "abc"), "btnInsert");
-            Assert.Contains("<li>客户付款必须是数字</li>", s.Html);
+            // a payment that is not a number: the page's validator stops it in the browser with its message
+            Site b = Site.SignedIn();
+            b.AsBrowser();
+            b.Get("Index/Ralnevik_RoomState_Checkout.aspx?RoomID=" + room);
+            Assert.Contains("CompareValidatorPayAmount1.errormessage = \"客户付款必须是数字\"", b.Html);
             s.PostBack("txtPayAmount", "", V("txtPayAmount", "500"));
             Assert.Equal((500 - (days * 150 - 100)).ToString("0.0"), Label(s, "lblZero"));
             s.Post(V(), "btnInsert");

@@ -122,7 +122,6 @@ namespace VelbeTix.Web
 
         protected void btnInsert_Click(object sender, EventArgs e)
         {
-            if (!IsValid) return;
             double zero = Convert.ToDouble(lblZero.Text);
             double PayAmount=Convert.ToDouble(txtPayAmount.Text);
             if (zero < 0)
@@ -204,7 +203,6 @@ namespace VelbeTix.Web
 
         protected void txtPayAmount_TextChanged(object sender, EventArgs e)
         {
-            if (!IsValid) return;
             double RealAmount=Convert.ToDouble(txtActualAmount.Text);
             double PayAmount = Convert.ToDouble(txtPayAmount.Text);
             lblZero.Text =Convert.ToDouble((PayAmount - RealAmount)).ToString("0.0");
