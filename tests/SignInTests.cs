@@ -24,7 +24,7 @@ namespace VelbeTix.Tests
             Assert.Contains("请输入用户名", s.Html);
             s.Post(new Dictionary<string, string> { { "txtUserNo", "admin" }, { "txtUserPwd", "wrong" } }, "btnLogin");
             Assert.Contains("用户或密码错误", s.Html);
-            Assert.Contains("errorTip()", s.Html);
+            Assert.Matches("errorTip\\(\\);?\\s+alert\\(", s.Html);
             // the captcha is now required, even with the right password
             s.Post(new Dictionary<string, string> { { "txtUserNo", "admin" }, { "txtUserPwd", "admin" }, { "auth", "1" } }, "btnLogin");
             Assert.Contains("请输入验证码", s.Html);

@@ -90,7 +90,7 @@ namespace VelbeTix.Utils
         private static void Script(string key, string script)
         {
             Page page = Context.Handler as Page;
-            if (page != null) page.ClientScript.RegisterStartupScript(typeof(Utils), key, script, true);
+            if (page != null) page.ClientScript.RegisterStartupScript(typeof(Utils), key, "\n" + script, true);//换行: 与页面前面的脚本分开
             else Context.Response.Write("<script type=\"text/javascript\">" + script + "</script>");
         }
 
