@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static VelbeTix.Tests.Hotel;
 
 namespace VelbeTix.Tests
 {
@@ -13,27 +14,6 @@ namespace VelbeTix.Tests
     public class FrontDeskTests
     {
         const string Board = "Manage/Ralnevik_RoomState.aspx";
-
-        static string Uid() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
-        static Dictionary<string, string> V(params string[] kv)
-        {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
-        /// <summary>A room type "T"+u (day 200, hour 30) with the empty rooms "R"+u+"1".."R"+u+n; returns their ids on the board.</summary>
-        static string[] AddRooms(Site s, string u, int n)
-        {
-            s.Get("Index/Ralnevik_RoomType_Operate.aspx");
-            s.Post(V("txtName", "T" + u, "txtPrice", "200", "txtHalfPrice", "100", "txtHourPrice", "30", "txtBadNumber", "2", "txtSort", "-1"), "btnInsert");
-            s.Get("Index/Ralnevik_Room_Operate.aspx");
-            string type = Regex.Match(s.Html, "<option[^>]*value=\"(\\d+)\">T" + u + "</option>").Groups[1].Value;
-            s.Post(V("TextBox3", "R" + u, "TextBox1", "1", "TextBox2", n.ToString(), "ddlRoomTypeID", type, "txtState", "空房", "txtSort", "-1"), "btnInsert");
-            s.Get(Board);
-            return Enumerable.Range(1, n).Select(i => Room(s, "R" + u + i).Groups[1].Value).ToArray();
-        }
 
         /// <summary>A room on the board: its id (1) and its state class (2): 1 empty, 2 occupied, 3 out of service, 4 reserved, 6 cleaning.</summary>
         static Match Room(Site s, string code)
@@ -50,27 +30,6 @@ namespace VelbeTix.Tests
         static List<string> Codes(Site s)
         {
             return Regex.Matches(s.Html, "data-code=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-        }
-
-        /// <summary>The value a window closes with when it clicks this board button ("" when it does not).</summary>
-        static string Closed(Site s, string button)
-        {
-            return Regex.Match(s.Html, "h.value=\"([^\"]*)\";d.getElementById\\(\"" + button + "\"\\)").Groups[1].Value;
-        }
-
-        /// <summary>Opens the check-in window; its account number is "ZD" + the second it opens, so no two open in one second.</summary>
-        static void OpenCheckIn(Site s, string query)
-        {
-            System.Threading.Thread.Sleep(1000);
-            s.Get("Manage/Ralnevik_RoomState_KD.aspx?" + query);
-        }
-
-        /// <summary>Checks a guest in through the check-in window; returns the value it closes with ("KD=" + stay id).</summary>
-        static string CheckIn(Site s, string roomId, string guest, string deposit)
-        {
-            OpenCheckIn(s, "RoomID=" + roomId);
-            s.Post(V("txtGuestName", guest, "txtDeposit", deposit), "btnInsert");
-            return Closed(s, "btnBind");
         }
 
         static void Reserve(Site s, string roomId, string name, string saveTime = null)
@@ -96,7 +55,7 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            AddRooms(s, u, 2);
+            Rooms(s, "T" + u, "R" + u, 2);
             s.Get(Board);
             Assert.Equal("1", Room(s, "R" + u + "1").Groups[2].Value);
             Func<string, string> count = c => Regex.Matches(s.Html, "class=\"room s" + c + "\"").Count.ToString();
@@ -123,16 +82,16 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            string room = AddRooms(s, u, 1)[0];
+            string room = Rooms(s, "T" + u, "R" + u, 1)[0];
             OpenCheckIn(s, "RoomID=" + room);
             string account = s.Fields()["txtAccountNumber"];
             Assert.Equal("R" + u + "1", s.Fields()["txtRoomCode"]);
             Assert.Equal("T" + u, s.Fields()["txtRoomType"]);
             s.Post(V("txtGuestName", "", "txtDeposit", ""), "btnInsert");
             Assert.Contains("<li>请输入 宾客姓名!</li>", s.Html);
-            Assert.Equal("", Closed(s, "btnBind"));
+            Assert.DoesNotContain("d.getElementById(\"btnBind\")", s.Html);
             s.Post(V("txtGuestName", "客" + u, "txtDeposit", "500"), "btnInsert");
-            string kd = Closed(s, "btnBind");
+            string kd = Closed(s);
             Assert.StartsWith("KD=", kd);
             Assert.Equal("2", State(s, "R" + u + "1"));
             // the board prints the slip of the stay the check-in window closed with, and only then
@@ -157,7 +116,7 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            string room = AddRooms(s, u, 1)[0];
+            string room = Rooms(s, "T" + u, "R" + u, 1)[0];
             Reserve(s, room, "订" + u);
             Assert.Equal("4", State(s, "R" + u + "1"));
             s.Get("Index/Ralnevik_RoomState_YD.aspx?RoomID=" + room);
@@ -185,7 +144,7 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            string room = AddRooms(s, u, 1)[0];
+            string room = Rooms(s, "T" + u, "R" + u, 1)[0];
             Reserve(s, room, "订" + u);
             string id = Order(s, u)[1];
             s.Get("Index/Ralnevik_RoomState_YD_Window.aspx?RoomID=" + room);
@@ -200,7 +159,7 @@ namespace VelbeTix.Tests
             Assert.Equal("订" + u, s.Fields()["txtGuestName"]);
             Assert.Equal("13800138000", s.Fields()["txtTel"]);
             s.Post(V("txtDeposit", "100"), "btnInsert");
-            Assert.StartsWith("KD=", Closed(s, "btnBind"));
+            Assert.StartsWith("KD=", Closed(s));
             Assert.Contains("|已入住|", Order(s, u)[0]);
             Assert.Equal("2", State(s, "R" + u + "1"));
         }
@@ -210,13 +169,13 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            string[] rooms = AddRooms(s, u, 2);
+            string[] rooms = Rooms(s, "T" + u, "R" + u, 2);
             // held until a time already past: the board expires it and the room is empty again
             Reserve(s, rooms[0], "过" + u, "2001-01-01 00:00:00");
             Assert.Equal("1", State(s, "R" + u + "1"));
             Assert.Contains("|已过期|", Order(s, "过" + u)[0]);
             // an occupied room stays occupied when reserved
-            Assert.StartsWith("KD=", CheckIn(s, rooms[1], "客" + u, "100"));
+            CheckIn(s, rooms[1], "客" + u, "100");
             Reserve(s, rooms[1], "订" + u);
             Assert.Equal("2", State(s, "R" + u + "2"));
             Assert.Contains("|预订中|", Order(s, "订" + u)[0]);
@@ -227,14 +186,14 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            string[] rooms = AddRooms(s, u, 3);
+            string[] rooms = Rooms(s, "T" + u, "R" + u, 3);
             CheckIn(s, rooms[0], "日" + u, "100");
             OpenCheckIn(s, "RoomID=" + rooms[1]);
             s.PostBack("chkIsHour", "", V("chkIsHour", "on"));
             Assert.Equal("30.0", s.Fields()["txtPrice"]);
             Assert.Equal("0", s.Fields()["txtInDay"]);
             s.Post(V("txtGuestName", "时" + u, "txtDeposit", "50"), "btnInsert");
-            Assert.StartsWith("KD=", Closed(s, "btnBind"));
+            Assert.StartsWith("KD=", Closed(s));
             // the seeded rules start charging 15 minutes after check-in
             s.Get("Manage/Ralnevik_RoomState_page.aspx?RoomID=" + rooms[0]);
             Assert.Contains("\"RoomCode\":\"R" + u + "1\",\"Name\":\"房间费\",\"Number\":0,\"Price\":200,\"Deposit\":100,\"ReceivableAmount\":0,\"ActualAmount\":-100,\"IsDay\":true,\"IsHour\":false}", s.Html);

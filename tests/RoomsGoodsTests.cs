@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static VelbeTix.Tests.Hotel;
 
 namespace VelbeTix.Tests
 {
@@ -11,15 +12,6 @@ namespace VelbeTix.Tests
     /// </summary>
     public class RoomsGoodsTests
     {
-        static string Uid() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
-        static Dictionary<string, string> V(params string[] kv)
-        {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         /// <summary>A list column: the texts of the grid's template labels (e.g. lblA_Name) or bound cells (n-th cell).</summary>
         static List<string> Column(Site s, string label)
         {
@@ -42,11 +34,6 @@ namespace VelbeTix.Tests
         static Dictionary<string, string> Checked(Site s, params string[] ids)
         {
             return ids.ToDictionary(id => Regex.Match(s.Html, "name=\"([^\"]*)\\$HFID\" value=\"" + id + "\"").Groups[1].Value + "$cboxSelect", id => "on");
-        }
-
-        static string Option(Site s, string text)
-        {
-            return Regex.Match(s.Html, "<option[^>]*value=\"(\\d+)\">" + Regex.Escape(text) + "</option>").Groups[1].Value;
         }
 
         static void Alerted(Site s, string msg)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static VelbeTix.Tests.Hotel;
 
 namespace VelbeTix.Tests
 {
@@ -12,49 +13,6 @@ namespace VelbeTix.Tests
     /// </summary>
     public class StayCheckoutTests
     {
-        static string Uid() { return Guid.NewGuid().ToString("N").Substring(0, 6); }
-
-        static Dictionary<string, string> V(params string[] kv)
-        {
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
-        static string Option(Site s, string text)
-        {
-            return Regex.Match(s.Html, "<option[^>]*value=\"(\\d+)\">" + Regex.Escape(text) + "</option>").Groups[1].Value;
-        }
-
-        /// <summary>The value a popup hands back to the board when it closes ("" when none).</summary>
-        static string Closed(Site s)
-        {
-            Match m = Regex.Match(s.Html, "h\\.value=\"([^\"]*)\";d\\.getElementById\\(\"btnBind\"\\)");
-            Assert.True(m.Success, "the window did not close");
-            return m.Groups[1].Value;
-        }
-
-        /// <summary>A room type (day price, hour price) with the empty rooms prefix+1..count; returns their ids on the board by code.</summary>
-        static Dictionary<string, string> Rooms(Site s, string prefix, string price, string hourPrice, int count)
-        {
-            s.Get("Index/Ralnevik_RoomType_Operate.aspx");
-            s.Post(V("txtName", "型" + prefix, "txtPrice", price, "txtHalfPrice", "0", "txtHourPrice", hourPrice, "txtBadNumber", "2", "txtSort", "0"), "btnInsert");
-            s.Get("Index/Ralnevik_Room_Operate.aspx");
-            s.Post(V("TextBox3", prefix, "TextBox1", "1", "TextBox2", count.ToString(), "ddlRoomTypeID", Option(s, "型" + prefix), "txtState", "空房", "txtSort", "0"), "btnInsert");
-            s.Get("Manage/Ralnevik_RoomState.aspx");
-            return Enumerable.Range(1, count).ToDictionary(i => prefix + i, i => Regex.Match(s.Html, "data-code=\"" + prefix + i + "\" onclick=\"room\\(this,(\\d+),").Groups[1].Value);
-        }
-
-        /// <summary>Checks a guest in through the check-in window; returns the stay id it hands back ("KD=id").</summary>
-        static string CheckIn(Site s, string roomId, string guest, string deposit, bool hourly = false)
-        {
-            System.Threading.Thread.Sleep(1000); // its account number is "ZD" + the second
-            s.Get("Manage/Ralnevik_RoomState_KD.aspx?RoomID=" + roomId);
-            if (hourly) s.PostBack("chkIsHour", "", V("chkIsHour", "on"));
-            s.Post(V("txtGuestName", guest, "txtDeposit", deposit), "btnInsert");
-            return Closed(s).Substring(3);
-        }
-
         /// <summary>Edits a stay record: its form as loaded, with these values.</summary>
         static void EditStay(Site s, string stayId, Dictionary<string, string> values)
         {
@@ -89,8 +47,7 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "C" + u, "200", "30", 1);
-            string room = rooms["C" + u + "1"];
+            string room = Rooms(s, "型C" + u, "C" + u, 1)[0];
             s.Get("Index/Ralnevik_GoodsType_Operate.aspx");
             s.Post(V("txtName", "类" + u, "txtSort", "0"), "btnInsert");
             foreach (string[] g in new[] { new[] { "可乐" + u, "5" }, new[] { "赔偿" + u, "0" } })
@@ -123,11 +80,11 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "R" + u, "200", "30", 2);
-            Rooms(s, "S" + u, "300", "40", 1);
-            string stay = CheckIn(s, rooms["R" + u + "1"], "客" + u, "100");
+            var rooms = Rooms(s, "型R" + u, "R" + u, 2);
+            Rooms(s, "型S" + u, "S" + u, 1, "300", "40");
+            string stay = CheckIn(s, rooms[0], "客" + u, "100");
 
-            s.Get("Index/Ralnevik_RoomState_ChangeRoom.aspx?RoomID=" + rooms["R" + u + "1"]);
+            s.Get("Index/Ralnevik_RoomState_ChangeRoom.aspx?RoomID=" + rooms[0]);
             s.Post(V("txtNewRoomCode", "S" + u + "1"));
             Assert.Contains("请输入一个同类型的空房", s.Html);
             s.Post(V("txtNewRoomCode", "R" + u + "2"), "btnInsert");
@@ -144,8 +101,8 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "T" + u, "200", "30", 3);
-            s.Get("Index/Ralnevik_RoomState_ChangeState.aspx?RoomID=" + rooms["T" + u + "1"]);
+            var rooms = Rooms(s, "型T" + u, "T" + u, 3);
+            s.Get("Index/Ralnevik_RoomState_ChangeState.aspx?RoomID=" + rooms[0]);
             Assert.Equal("空房", Label(s, "Label3"));
             s.Post(V("txtState", "停用房"), "btnInsert");
             Assert.Equal("", Closed(s));
@@ -157,8 +114,8 @@ namespace VelbeTix.Tests
             Assert.Equal("打扫房", RoomState(s, "T" + u + "3"));
 
             // an occupied room keeps its state
-            CheckIn(s, rooms["T" + u + "1"], "客" + u, "100");
-            s.Get("Index/Ralnevik_RoomState_ChangeState.aspx?RoomID=" + rooms["T" + u + "1"]);
+            CheckIn(s, rooms[0], "客" + u, "100");
+            s.Get("Index/Ralnevik_RoomState_ChangeState.aspx?RoomID=" + rooms[0]);
             Assert.Equal("100.0", Label(s, "Label2"));
             s.Post(V("txtState", "空房"), "btnInsert");
             Assert.Equal("占用房", RoomState(s, "T" + u + "1"));
@@ -169,28 +126,28 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "M" + u, "200", "30", 2);
+            var rooms = Rooms(s, "型M" + u, "M" + u, 2);
             string a = "M" + u + "1", b = "M" + u + "2";
-            CheckIn(s, rooms[a], "甲" + u, "100");
-            CheckIn(s, rooms[b], "乙" + u, "50");
+            CheckIn(s, rooms[0], "甲" + u, "100");
+            CheckIn(s, rooms[1], "乙" + u, "50");
 
-            s.Get("Manage/Ralnevik_RoomMerge.aspx?RoomID=" + rooms[a]);
+            s.Get("Manage/Ralnevik_RoomMerge.aspx?RoomID=" + rooms[0]);
             s.Post(V("ListBox1", b), "btnAdd");
             Assert.Contains("value=\"" + a + "\" name=\"txtCode\"", s.Html);
             s.Post(V(), "btnInsert");
             Assert.Equal("", Closed(s));
-            List<string[]> bill = Bill(s, rooms[a]);
+            List<string[]> bill = Bill(s, rooms[0]);
             Assert.Equal(new[] { a, b }, bill.Where(r => r[1] == "房间费").Select(r => r[0]));
             Assert.Equal("150.0", Label(s, "lblDeposit"));
 
-            s.Get("Manage/Ralnevik_RoomSplit.aspx?RoomID=" + rooms[a]);
+            s.Get("Manage/Ralnevik_RoomSplit.aspx?RoomID=" + rooms[0]);
             string box = Regex.Match(s.Html, "name=\"(TreeView1_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>" + b + "<").Groups[1].Value;
             s.Post(V(box, "on"), "btnAdd");
             Assert.Contains("<option value=\"" + b + "\">", s.Html);
             s.Post(V(), "btnInsert");
             Assert.Equal("", Closed(s));
-            Assert.Equal(new[] { a }, Bill(s, rooms[a]).Where(r => r[1] == "房间费").Select(r => r[0]));
-            Assert.Equal(new[] { b }, Bill(s, rooms[b]).Where(r => r[1] == "房间费").Select(r => r[0]));
+            Assert.Equal(new[] { a }, Bill(s, rooms[0]).Where(r => r[1] == "房间费").Select(r => r[0]));
+            Assert.Equal(new[] { b }, Bill(s, rooms[1]).Where(r => r[1] == "房间费").Select(r => r[0]));
         }
 
         [Fact]
@@ -198,8 +155,7 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "O" + u, "200", "30", 1);
-            string room = rooms["O" + u + "1"];
+            string room = Rooms(s, "型O" + u, "O" + u, 1)[0];
             string stay = CheckIn(s, room, "客" + u, "100");
             // two days in, at the stay's own price
             EditStay(s, stay, V("txtInTime", DateTime.Today.AddDays(-2).AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), "txtPrice", "150"));
@@ -241,26 +197,26 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "B" + u, "200", "30", 4);
-            string hour = CheckIn(s, rooms["B" + u + "1"], "时" + u, "0", true);
-            string day = CheckIn(s, rooms["B" + u + "2"], "日" + u, "0");
-            string over = CheckIn(s, rooms["B" + u + "3"], "超" + u, "0", true);
-            string fresh = CheckIn(s, rooms["B" + u + "4"], "新" + u, "0");
+            var rooms = Rooms(s, "型B" + u, "B" + u, 4);
+            string hour = CheckIn(s, rooms[0], "时" + u, "0", true);
+            string day = CheckIn(s, rooms[1], "日" + u, "0");
+            string over = CheckIn(s, rooms[2], "超" + u, "0", true);
+            string fresh = CheckIn(s, rooms[3], "新" + u, "0");
             EditStay(s, hour, V("txtInTime", DateTime.Now.AddHours(-3).AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss")));
             EditStay(s, day, V("txtInTime", DateTime.Today.AddDays(-2).AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), "txtPrice", "150"));
             EditStay(s, over, V("txtInTime", DateTime.Today.AddDays(-2).AddHours(20).ToString("yyyy-MM-dd HH:mm:ss")));
 
             // hourly: 3 hours at the hour price (the minimum is 1, the maximum 6)
-            string[] r = Bill(s, rooms["B" + u + "1"]).Single();
+            string[] r = Bill(s, rooms[0]).Single();
             Assert.Equal(new[] { "3", "30", "90" }, new[] { r[2], r[3], r[5] });
             // by the day: whole days from noon to noon at the stay's price, plus the part of today
-            r = Bill(s, rooms["B" + u + "2"]).Single();
+            r = Bill(s, rooms[1]).Single();
             Assert.Equal(new[] { (2 + Extra()).ToString(), "150", ((2 + Extra()) * 150).ToString() }, new[] { r[2], r[3], r[5] });
             // an hourly stay over the maximum is billed by the day at the type's day price
-            r = Bill(s, rooms["B" + u + "3"]).Single();
+            r = Bill(s, rooms[2]).Single();
             Assert.Equal(new[] { (2 + Extra()).ToString(), "200", ((2 + Extra()) * 200).ToString() }, new[] { r[2], r[3], r[5] });
             // within the first 15 minutes nothing is charged
-            r = Bill(s, rooms["B" + u + "4"]).Single();
+            r = Bill(s, rooms[3]).Single();
             Assert.Equal(new[] { "0", "200", "0" }, new[] { r[2], r[3], r[5] });
         }
 
@@ -269,8 +225,8 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "L" + u, "200", "30", 1);
-            string stay = CheckIn(s, rooms["L" + u + "1"], "客" + u, "100");
+            var rooms = Rooms(s, "型L" + u, "L" + u, 1);
+            string stay = CheckIn(s, rooms[0], "客" + u, "100");
 
             s.Get("Index/Ralnevik_RoomIn_Manage.aspx");
             Assert.Contains("<td>客" + u + "</td>", s.Html);

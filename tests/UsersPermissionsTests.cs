@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static VelbeTix.Tests.Hotel;
 using D = System.Collections.Generic.Dictionary<string, string>;
 
 namespace VelbeTix.Tests
 {
     public class UsersPermissionsTests
     {
-        static string Uid()
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         /// <summary>The row checkbox of a list's record (the grid pairs them in chk.push).</summary>
         static string Tick(Site s, string id)
         {
