@@ -119,10 +119,7 @@ namespace VelbeTix.DAL
         /// </summary>
         public void MsgBox(string content, string url)
         {
-            Context.Response.Clear();
-            Context.Response.Write("<script type=\"text/javascript\">alert(" + HttpUtility.JavaScriptStringEncode(content, true) + ");top.location.href="
-                + HttpUtility.JavaScriptStringEncode(url, true) + ";</script>");
-            Context.Response.End();
+            Top("alert(" + HttpUtility.JavaScriptStringEncode(content, true) + ");", url);
         }
 
         /// <summary>
@@ -130,8 +127,13 @@ namespace VelbeTix.DAL
         /// </summary>
         public void Location(string url)
         {
+            Top("", url);
+        }
+
+        private static void Top(string script, string url)
+        {
             Context.Response.Clear();
-            Context.Response.Write("<script type=\"text/javascript\">top.location.href=" + HttpUtility.JavaScriptStringEncode(url, true) + ";</script>");
+            Context.Response.Write("<script type=\"text/javascript\">" + script + "top.location.href=" + HttpUtility.JavaScriptStringEncode(url, true) + ";</script>");
             Context.Response.End();
         }
 
