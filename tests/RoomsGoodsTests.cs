@@ -73,14 +73,17 @@ namespace VelbeTix.Tests
             s.Post(Checked(s, id), "btnUpdate");
             Assert.Contains("value=\"大床房" + u + "\"", s.Html);
             Assert.Contains("value=\"188.0\"", s.Html);
-            s.Post(V("txtName", "大床房改" + u, "txtPrice", "288.5"), "btnUpdate");
+            s.Post(V("txtName", "大床房改" + u, "txtPrice", "288.8"), "btnUpdate");
             Alerted(s, "修改成功!");
+            // a decimal price is kept as typed
+            Search(s, "Ralnevik_RoomType_Manage.aspx", "txtA_Name", u);
+            Assert.Equal(new[] { "168", "288.8" }, Column(s, "lblA_Price"));
 
             // the list's View button opens the View page of the checked row
             Assert.Contains("View(&#39;Ralnevik_RoomType_View.aspx&#39;)", s.Get("Index/Ralnevik_RoomType_Manage.aspx"));
             s.Get("Index/Ralnevik_RoomType_View.aspx?ID=" + id);
             Assert.Contains(">大床房改" + u + "<", s.Html);
-            Assert.Contains(">288.5<", s.Html);
+            Assert.Contains(">288.8<", s.Html);
             s.Post(V(), "btnClose");
             Assert.Contains("location.href=\"Ralnevik_RoomType_Manage.aspx\"", s.Html);
 
@@ -228,11 +231,12 @@ namespace VelbeTix.Tests
             {
                 s.Get("Index/Ralnevik_Goods_Manage.aspx");
                 s.Post(V(), "btnInsert");
-                s.Post(V("txtName", g[0], "ddlTypeID", Option(s, g[1]), "txtCostPrice", "2", "txtSalePrice", "3.5", "txtNumber", "24", "txtPromptNumber", "5"), "btnInsert");
+                s.Post(V("txtName", g[0], "ddlTypeID", Option(s, g[1]), "txtCostPrice", "2", "txtSalePrice", "3.3", "txtNumber", "24", "txtPromptNumber", "5"), "btnInsert");
                 Alerted(s, "添加成功!");
             }
             Search(s, "Ralnevik_Goods_Manage.aspx", "txtA_Name", u);
             Assert.Equal(new[] { "薯片" + u, "可乐" + u }, Column(s, "lblA_Name"));
+            Assert.Equal(new[] { "3.3", "3.3" }, Column(s, "lblA_SalePrice"));
             s.Post(V("ddlA_TypeID", drinks), "btnSearch");
             Assert.Equal(new[] { "可乐" + u }, Column(s, "lblA_Name"));
             Assert.Equal(new[] { "饮品" + u }, Column(s, "lblB_Name"));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
+using static VelbeTix.Tests.Hotel;
 
 namespace VelbeTix.Tests
 {
@@ -55,6 +56,9 @@ namespace VelbeTix.Tests
             s.Get("Index/Ralnevik_ChangeUser_Manage.aspx");
             s.Post(new Dictionary<string, string> { { "txtA_NowUserName", shift }, { "txtA_State", "已交班" } }, "btnSearch");
             Assert.Contains("<td>10</td>", Regex.Match(s.Html, "GridView1\\$ctl02\\$HFID.*?</tr>", RegexOptions.Singleline).Value);
+            // the amount due that the page showed is stored
+            s.Get("Index/Ralnevik_ChangeUser_View.aspx?ID=" + s.Fields()["GridView1$ctl02$HFID"]);
+            Assert.Equal(due + 10, double.Parse(Value(s, "txtA_NowShouldAmount")));
             s.Get("Index/Ralnevik_ChangeUser_JiaoBan.aspx");
             Assert.Equal("admin", Value(s, "lblNowUserName"));
             Assert.Equal((due + 10).ToString("0.0"), Value(s, "lblAmount"));
@@ -118,11 +122,29 @@ namespace VelbeTix.Tests
             s.Post(new Dictionary<string, string> { { "txtA_NowUserName", user } }, "btnSearch");
             Assert.True(s.Fields().ContainsKey("GridView1$ctl02$HFID"));
             s.Get("Index/Ralnevik_SystemInit.aspx");
-            s.Post(new Dictionary<string, string> { { "chk3", "on" }, { "txtUser", "admin" }, { "txtUserPwd", "admin" } }, "btnInsert");
+            s.Post(new Dictionary<string, string> { { "chk1", "on" }, { "chk3", "on" }, { "txtUser", "admin" }, { "txtUserPwd", "admin" } }, "btnInsert");
             Assert.Contains("清理成功", s.Html);
             s.Get("Index/Ralnevik_ChangeUser_Manage.aspx");
             s.Post(new Dictionary<string, string> { { "txtA_NowUserName", user } }, "btnSearch");
             Assert.Contains("很抱歉!暂时没有记录!", s.Html);
+
+            // wiping stays wipes their goods: the next stay takes the same id and owes nothing for them
+            string u = Uid();
+            string[] rooms = Rooms(s, "型I" + u, "I" + u, 2);
+            s.Get("Index/Ralnevik_GoodsType_Operate.aspx");
+            s.Post(V("txtName", "类" + u, "txtSort", "0"), "btnInsert");
+            s.Get("Index/Ralnevik_Goods_Operate.aspx");
+            s.Post(V("txtName", "可乐" + u, "ddlTypeID", Option(s, "类" + u), "txtCostPrice", "0", "txtSalePrice", "5", "txtNumber", "10", "txtPromptNumber", "1"), "btnInsert");
+            string stay = CheckIn(s, rooms[0], "客" + u, "100");
+            s.Get("Manage/Ralnevik_RoomConsume.aspx?RoomID=" + rooms[0]);
+            s.Post(V(Regex.Match(s.Html, "name=\"(TreeView1_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>可乐" + u + " ").Groups[1].Value, "on"), "btnAdd");
+            s.Post(V(), "btnInsert");
+            s.Get("Index/Ralnevik_SystemInit.aspx");
+            s.Post(V("chk1", "on", "txtUser", "admin", "txtUserPwd", "admin"), "btnInsert");
+            Assert.Contains("清理成功", s.Html);
+            Assert.Equal(stay, CheckIn(s, rooms[1], "客" + u, "100"));
+            s.Get("Manage/Ralnevik_RoomState_page.aspx?RoomID=" + rooms[1]);
+            Assert.DoesNotContain("可乐" + u, s.Html);
         }
     }
 }

@@ -217,7 +217,8 @@ namespace VelbeTix.Tests
             string name = "lg" + Uid();
             AddGroup(s, name);
             s.Get("Index/Logs_Manage.aspx");
-            s.Post(new D { { "txtA_LogContent", name }, { "txtA_LogType", "1" } }, "btnSearch");
+            // each log row names the signed-in user
+            s.Post(new D { { "txtA_LogContent", name }, { "txtA_LogType", "1" }, { "txtA_LogUser", "admin" } }, "btnSearch");
             string id = Ids(s).Single();
             Assert.Contains("_lblA_LogType_gv_0\">添加<", s.Html);
 

@@ -331,7 +331,8 @@ namespace VelbeTix.DAL
         /// </summary>
         public static String GetLogsUser()
         {
-            String loginName = "";
+            SafeInfo si = Safe._.ChkUserLogin();
+            String loginName = si == null ? "" : si.UserNo;
             return loginName;
         }
         /// <summary>

@@ -87,7 +87,7 @@ namespace VelbeTix.DAL
         /// <summary>
         /// 修改
         /// </summary>
-        public bool Update2(float NowUpAmount,float NowDownAmount,float Amount,string UserName)
+        public bool Update2(float NowShouldAmount,float NowUpAmount,float NowDownAmount,float Amount,string UserName)
         {
             SubTables st = new SubTables();
             DALRalnevik_ChangeUser dal = new DALRalnevik_ChangeUser();
@@ -97,6 +97,7 @@ namespace VelbeTix.DAL
                 SubFields sf = null;
                 sf = new SubFields();
                 sf.Add("NowDate", DateTime.Now, 8, SubFieldType.DateTime);
+                sf.Add("NowShouldAmount", NowShouldAmount, 0, SubFieldType.Decimal);
                 sf.Add("NowUpAmount", NowUpAmount, 0, SubFieldType.Decimal);
                 sf.Add("NowDownAmount", NowDownAmount, 0, SubFieldType.Decimal);
                 sf.Add("UserName", UserName, 50, SubFieldType.Str);

@@ -275,7 +275,7 @@ namespace VelbeTix.DAL
         /// <summary>
         /// 绑定编辑列表(带筛选功能)
         /// </summary>
-        public void GetOfList(GridView gv, Pager pager, string A_Code, string A_RoomTypeID, int A_Sort)
+        public void GetOfList(GridView gv, Pager pager, string A_Code, int A_RoomTypeID, int A_Sort)
         {
             int recordCount = 0;
             string IDOrder = gv.GetSort != "" ? ((gv.GetSort.Substring(0, gv.GetSort.IndexOf("_"))) + "." + (gv.GetSort.Substring(gv.GetSort.IndexOf("_") + 1))) : "";

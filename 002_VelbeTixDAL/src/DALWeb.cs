@@ -15,6 +15,7 @@ namespace VelbeTix.DAL
                 {
                     case (1):
                         li.Add("delete from Ralnevik_RoomIn");
+                        li.Add("delete from Ralnevik_RoomConsume");
                         break;
                     case (2):
                         li.Add("delete from Ralnevik_RoomOrder");

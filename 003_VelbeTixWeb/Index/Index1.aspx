@@ -7,7 +7,7 @@
     <style type="text/css">
         html, body, form { margin:0; height:100%; font-size:12px; }
         #top { height:50px; background:#dde8f4; padding:4px 10px; box-sizing:border-box; }
-        #left { position:absolute; top:50px; bottom:0; left:0; width:200px; border:0; border-right:1px solid #9ab; }
+        #left { position:absolute; top:50px; bottom:0; left:0; width:200px; height:calc(100% - 50px); border:0; border-right:1px solid #9ab; }
         #navigation { position:absolute; top:50px; left:201px; right:0; height:24px; line-height:24px; padding-left:6px; background:#f2f6fa; }
         #main { position:absolute; top:74px; bottom:0; left:201px; width:calc(100% - 201px); height:calc(100% - 74px); border:0; }
     </style>

@@ -52,7 +52,7 @@ namespace VelbeTix.Web
                       
 
                         txtNowUserName.Text = dataObj.NowUserName;
-                        txtNowDate.Text = dataObj.NowDate.ToString("yyyy-MM-dd");
+                        txtNowDate.Text = dataObj.NowDate.ToString("yyyy-MM-dd HH:mm:ss");
                         txtNowShouldAmount.Text = dataObj.NowShouldAmount.ToString("0.0");
                         txtNowUpAmount.Text = dataObj.NowUpAmount.ToString("0.0");
                         txtNowDownAmount.Text = dataObj.NowDownAmount.ToString("0.0");
@@ -83,7 +83,7 @@ namespace VelbeTix.Web
             }
             else//回传 Insert
             {
-                txtNowDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
+                txtNowDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 BtnStatus(true);
             }
         }

@@ -109,7 +109,7 @@ namespace VelbeTix.Web
                 // also returns true.
                 if (Safe.UserLogin(NowUserName, UserPwd))
                 {
-                    bool flag = new DALRalnevik_ChangeUser().Update2(NowUpAmount, NowDownAmount, Amount, NowUserName);
+                    bool flag = new DALRalnevik_ChangeUser().Update2(Convert.ToSingle(lblNowShouldAmount.Text), NowUpAmount, NowDownAmount, Amount, NowUserName);
                     if (flag)
                     {
                         if (Safe.ChkUserLogin(NowUserName, UserPwd))

@@ -60,7 +60,7 @@ namespace VelbeTix.Web
                     if (isChk == 0)
                     {
 
-                        break;
+                        isChk++;
                     }
                     //选择几条预订
                     else

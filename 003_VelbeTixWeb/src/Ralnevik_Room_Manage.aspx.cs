@@ -31,7 +31,7 @@ namespace VelbeTix.Web
         private void BindData()
         {
             string A_Code = txtA_Code.Text.Trim();
-            string A_RoomTypeID = ddlA_RoomTypeID.Text.Trim();
+            int A_RoomTypeID = Utils.Utils.IsInteger(ddlA_RoomTypeID.Text.Trim())?Convert.ToInt32(ddlA_RoomTypeID.Text.Trim()):0;
             int A_Sort = Utils.Utils.IsInteger(txtA_Sort.Text.Trim())?Convert.ToInt32(txtA_Sort.Text.Trim()):0;
             //Call该方法
             obj.GetOfList(GridView1, Pager1, A_Code,A_RoomTypeID,A_Sort);

@@ -42,7 +42,16 @@ namespace VelbeTix.DBUtility
                 {
                     DbParameter p = cmd.CreateParameter();
                     p.ParameterName = "@" + sf.Name;
-                    p.Value = sf.Value ?? DBNull.Value;
+                    p.DbType = sf.Type switch
+                    {
+                        SubFieldType.Int => DbType.Int32,
+                        SubFieldType.Bit => DbType.Boolean,
+                        SubFieldType.Float => DbType.Double,
+                        SubFieldType.Decimal => DbType.Decimal,
+                        SubFieldType.DateTime => DbType.DateTime,
+                        _ => DbType.String
+                    };
+                    p.Value = sf.Value is float ? Convert.ToDecimal(sf.Value) : sf.Value ?? DBNull.Value;//float 经 decimal 取其7位有效数字, 即所输入的数
                     cmd.Parameters.Add(p);
                 }
             }

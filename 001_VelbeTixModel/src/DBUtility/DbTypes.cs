@@ -39,7 +39,8 @@ namespace VelbeTix.DBUtility
     {
         Int, AdoInt = Int, 数字 = Int, SByte = Int,
         Bit,
-        Float, Decimal = Float,
+        Float,
+        Decimal,
         DateTime, Datetime = DateTime, 日期时间 = DateTime,
         Char, Str = Char, String = Char, VarChar = Char, Varchar = Char, varChar = Char, varchar = Char, AdoString = Char, 短文本 = Char
     }
