@@ -45,6 +45,24 @@ namespace VelbeTix.Tests
             return Enumerable.Range(1, count).Select(i => Regex.Match(s.Html, "data-code=\"" + prefix + i + "\" onclick=\"room\\(this,(\\d+),").Groups[1].Value).ToArray();
         }
 
+        /// <summary>A goods type holding goods of these names and sale prices (name, price, name, price, ...).</summary>
+        public static void Goods(Site s, string type, params string[] namePrice)
+        {
+            s.Get("Index/Ralnevik_GoodsType_Operate.aspx");
+            s.Post(V("txtName", type, "txtSort", "0"), "btnInsert");
+            for (int i = 0; i < namePrice.Length; i += 2)
+            {
+                s.Get("Index/Ralnevik_Goods_Operate.aspx");
+                s.Post(V("txtName", namePrice[i], "ddlTypeID", Option(s, type), "txtCostPrice", "0", "txtSalePrice", namePrice[i + 1], "txtNumber", "10", "txtPromptNumber", "1"), "btnInsert");
+            }
+        }
+
+        /// <summary>The consumption window's checkbox of this goods item.</summary>
+        public static string GoodsBox(Site s, string name)
+        {
+            return Regex.Match(s.Html, "name=\"(TreeView1_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>" + Regex.Escape(name) + " ").Groups[1].Value;
+        }
+
         /// <summary>Opens the check-in window; its account number is "ZD" + the second it opens, so no two open in one second.</summary>
         public static void OpenCheckIn(Site s, string query)
         {

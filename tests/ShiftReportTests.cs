@@ -131,13 +131,10 @@ namespace VelbeTix.Tests
             // wiping stays wipes their goods: the next stay takes the same id and owes nothing for them
             string u = Uid();
             string[] rooms = Rooms(s, "型I" + u, "I" + u, 2);
-            s.Get("Index/Ralnevik_GoodsType_Operate.aspx");
-            s.Post(V("txtName", "类" + u, "txtSort", "0"), "btnInsert");
-            s.Get("Index/Ralnevik_Goods_Operate.aspx");
-            s.Post(V("txtName", "可乐" + u, "ddlTypeID", Option(s, "类" + u), "txtCostPrice", "0", "txtSalePrice", "5", "txtNumber", "10", "txtPromptNumber", "1"), "btnInsert");
+            Goods(s, "类" + u, "可乐" + u, "5");
             string stay = CheckIn(s, rooms[0], "客" + u, "100");
             s.Get("Manage/Ralnevik_RoomConsume.aspx?RoomID=" + rooms[0]);
-            s.Post(V(Regex.Match(s.Html, "name=\"(TreeView1_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>可乐" + u + " ").Groups[1].Value, "on"), "btnAdd");
+            s.Post(V(GoodsBox(s, "可乐" + u), "on"), "btnAdd");
             s.Post(V(), "btnInsert");
             s.Get("Index/Ralnevik_SystemInit.aspx");
             s.Post(V("chk1", "on", "txtUser", "admin", "txtUserPwd", "admin"), "btnInsert");

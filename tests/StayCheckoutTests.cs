@@ -48,18 +48,11 @@ namespace VelbeTix.Tests
             Site s = Site.SignedIn();
             string u = Uid();
             string room = Rooms(s, "型C" + u, "C" + u, 1)[0];
-            s.Get("Index/Ralnevik_GoodsType_Operate.aspx");
-            s.Post(V("txtName", "类" + u, "txtSort", "0"), "btnInsert");
-            foreach (string[] g in new[] { new[] { "可乐" + u, "5" }, new[] { "赔偿" + u, "0" } })
-            {
-                s.Get("Index/Ralnevik_Goods_Operate.aspx");
-                s.Post(V("txtName", g[0], "ddlTypeID", Option(s, "类" + u), "txtCostPrice", "0", "txtSalePrice", g[1], "txtNumber", "10", "txtPromptNumber", "1"), "btnInsert");
-            }
+            Goods(s, "类" + u, "可乐" + u, "5", "赔偿" + u, "0");
             CheckIn(s, room, "客" + u, "100");
 
             s.Get("Manage/Ralnevik_RoomConsume.aspx?RoomID=" + room);
-            Func<string, string> node = name => Regex.Match(s.Html, "name=\"(TreeView1_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>" + name + " ").Groups[1].Value;
-            s.Post(V(node("可乐" + u), "on", node("赔偿" + u), "on"), "btnAdd");
+            s.Post(V(GoodsBox(s, "可乐" + u), "on", GoodsBox(s, "赔偿" + u), "on"), "btnAdd");
             Assert.Contains("id=\"lblName\">赔偿" + u + "<", s.Html);
             s.Post(V("txtAmount", "20"), "Button2");
             s.Post(V(), "btnInsert");
