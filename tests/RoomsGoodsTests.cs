@@ -186,6 +186,21 @@ namespace VelbeTix.Tests
         }
 
         [Fact]
+        public void APagerKeepsNoPageCountFromAnEarlierSearch()
+        {
+            Site s = Site.SignedIn();
+            string u = Uid();
+            Rooms(s, "页" + u, "P" + u + "-", 25);
+            Search(s, "Ralnevik_Room_Manage.aspx", "txtA_Code", "P" + u + "-");
+            s.PostBack("Pager1$Last");
+            Assert.Contains("<font color=red>3</font>", s.Html);
+            // a search of one page leaves one page to count, so the next list starts on page 1
+            s.Post(V("txtA_Code", "P" + u + "-25"), "btnSearch");
+            s.Post(V("txtA_Code", "P" + u + "-"), "btnSearch");
+            Assert.Contains("<font color=red>1</font>", s.Html);
+        }
+
+        [Fact]
         public void ARangeSkipsCodesThatExistAndATypeInUseIsNotDeleted()
         {
             Site s = Site.SignedIn();
@@ -231,18 +246,20 @@ namespace VelbeTix.Tests
             {
                 s.Get("Index/Ralnevik_Goods_Manage.aspx");
                 s.Post(V(), "btnInsert");
-                s.Post(V("txtName", g[0], "ddlTypeID", Option(s, g[1]), "txtCostPrice", "2", "txtSalePrice", "3.3", "txtNumber", "24", "txtPromptNumber", "5"), "btnInsert");
+                s.Post(V("txtName", g[0], "ddlTypeID", Option(s, g[1]), "txtCostPrice", "2", "txtSalePrice", "3.35", "txtNumber", "24", "txtPromptNumber", "5"), "btnInsert");
                 Alerted(s, "添加成功!");
             }
             Search(s, "Ralnevik_Goods_Manage.aspx", "txtA_Name", u);
             Assert.Equal(new[] { "薯片" + u, "可乐" + u }, Column(s, "lblA_Name"));
-            Assert.Equal(new[] { "3.3", "3.3" }, Column(s, "lblA_SalePrice"));
+            Assert.Equal(new[] { "3.35", "3.35" }, Column(s, "lblA_SalePrice"));
             s.Post(V("ddlA_TypeID", drinks), "btnSearch");
             Assert.Equal(new[] { "可乐" + u }, Column(s, "lblA_Name"));
             Assert.Equal(new[] { "饮品" + u }, Column(s, "lblB_Name"));
 
             string cola = RowId(s, "可乐" + u);
             s.Post(Checked(s, cola), "btnUpdate");
+            // the edit form keeps both decimals, so saving it unchanged keeps the price
+            Assert.Equal("3.35", s.Fields()["txtSalePrice"]);
             s.Post(V("txtSalePrice", "4"), "btnUpdate");
             Alerted(s, "修改成功!");
             s.Get("Index/Ralnevik_Goods_View.aspx?ID=" + cola);

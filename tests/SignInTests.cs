@@ -28,6 +28,11 @@ namespace VelbeTix.Tests
             // the captcha is now required, even with the right password
             s.Post(new Dictionary<string, string> { { "txtUserNo", "admin" }, { "txtUserPwd", "admin" }, { "auth", "1" } }, "btnLogin");
             Assert.Contains("请输入验证码", s.Html);
+            // the server remembers it: emptying the hidden field doesn't pass it, and a reload shows it
+            s.Post(new Dictionary<string, string> { { "txtUserNo", "admin" }, { "txtUserPwd", "admin" }, { "auth", "" } }, "btnLogin");
+            Assert.Contains("请输入验证码", s.Html);
+            s.Get("Index/Login.aspx");
+            Assert.Equal("1", s.Fields()["auth"]);
             s.Get("Index/Index1.aspx");
             Assert.Contains("Login.aspx", s.Html);
         }
@@ -53,6 +58,9 @@ namespace VelbeTix.Tests
             s.Post(new Dictionary<string, string> { { "__AnthemTarget", "TreeViewLvUpper1" }, { "__AnthemMethod", "GetSubCategory" }, { "__AnthemArgs", "[0]" } });
             Assert.Contains("\"CategoryName\":\"前台接待\"", s.Html);
             Assert.Contains("\"IsChild\":true", s.Html);
+            s.Html = tree;
+            // the menu tree is read-only: its delete call removes nothing
+            s.Post(new Dictionary<string, string> { { "__AnthemTarget", "TreeViewLvUpper1" }, { "__AnthemMethod", "DelNode" }, { "__AnthemArgs", "[11]" } });
             s.Html = tree;
             s.Post(new Dictionary<string, string> { { "__AnthemTarget", "TreeViewLvUpper1" }, { "__AnthemMethod", "GetSubCategory" }, { "__AnthemArgs", "[2]" } });
             Assert.Contains("\"CategoryID\":11", s.Html);

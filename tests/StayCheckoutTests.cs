@@ -190,14 +190,16 @@ namespace VelbeTix.Tests
         {
             Site s = Site.SignedIn();
             string u = Uid();
-            var rooms = Rooms(s, "型B" + u, "B" + u, 4);
+            var rooms = Rooms(s, "型B" + u, "B" + u, 5);
             string hour = CheckIn(s, rooms[0], "时" + u, "0", true);
             string day = CheckIn(s, rooms[1], "日" + u, "0");
             string over = CheckIn(s, rooms[2], "超" + u, "0", true);
             string fresh = CheckIn(s, rooms[3], "新" + u, "0");
+            string late = CheckIn(s, rooms[4], "晚" + u, "0", true);
             EditStay(s, hour, V("txtInTime", DateTime.Now.AddHours(-3).AddMinutes(-2).ToString("yyyy-MM-dd HH:mm:ss")));
             EditStay(s, day, V("txtInTime", DateTime.Today.AddDays(-2).AddHours(14).ToString("yyyy-MM-dd HH:mm:ss"), "txtPrice", "150"));
             EditStay(s, over, V("txtInTime", DateTime.Today.AddDays(-2).AddHours(20).ToString("yyyy-MM-dd HH:mm:ss")));
+            EditStay(s, late, V("txtInTime", DateTime.Now.AddMinutes(-20).ToString("yyyy-MM-dd HH:mm:ss")));
 
             // hourly: 3 hours at the hour price (the minimum is 1, the maximum 6)
             string[] r = Bill(s, rooms[0]).Single();
@@ -211,6 +213,15 @@ namespace VelbeTix.Tests
             // within the first 15 minutes nothing is charged
             r = Bill(s, rooms[3]).Single();
             Assert.Equal(new[] { "0", "200", "0" }, new[] { r[2], r[3], r[5] });
+            // a full-day time that the day of arrival hasn't reached leaves the stay billed by the hour
+            s.Get("Index/Ralnevik_billingConfig_Operate.aspx");
+            s.Post(V("txtHour_TimeTofullDay", "23:59"), "btnUpdate");
+            r = Bill(s, rooms[4]).Single();
+            Assert.Equal(new[] { "1", "30", "30" }, new[] { r[2], r[3], r[5] });
+            s.Get("Index/Ralnevik_RoomIn_Left.aspx?RoomID=" + rooms[4]);
+            Assert.Equal("30.0", Label(s, "lblReceivableAmount"));
+            s.Get("Index/Ralnevik_billingConfig_Operate.aspx");
+            s.Post(V("txtHour_TimeTofullDay", "00:00"), "btnUpdate");
         }
 
         [Fact]

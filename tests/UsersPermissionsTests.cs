@@ -239,6 +239,14 @@ namespace VelbeTix.Tests
             s.Post(new D { { Tick(s, id), "on" } }, "btnDelete");
             Assert.Contains("删除成功", s.Html);
             Assert.Empty(Ids(s));
+
+            // an entry typed on the add page and the row that logs its adding get their own ids
+            s.Get("Index/Logs_Operate.aspx");
+            s.Post(new D { { "txtLogType", "4" }, { "txtLogContent", "typed " + name } }, "btnInsert");
+            Assert.Contains("添加成功", s.Html);
+            s.Get("Index/Logs_Manage.aspx");
+            s.Post(new D { { "txtA_LogContent", "typed " + name } }, "btnSearch");
+            Assert.Equal(2, Ids(s).Distinct().Count());
         }
     }
 }

@@ -469,7 +469,7 @@ namespace VelbeTix.Model
                 string Name = p.Name;
                 if (Name == "Hash")
                 {
-                    Hash = (Hashtable)p.GetValue(T1, null);
+                    Hash = (Hashtable)p.GetValue(T1 != null ? T1 : T2, null);
                 }
             }
             string Title = "&nbsp;<font color=green><b>" + Table + "</b></font>&nbsp：";
@@ -486,12 +486,12 @@ namespace VelbeTix.Model
                 {
                     object Old1 = "";
                     object Old2 = "";
-                    if (p.GetValue(T1, null) != null)
+                    if (T1 != null && p.GetValue(T1, null) != null)
                     {
                         Old1 = p.GetValue(T1, null);
                         Old1 = Old1 == null ? "&nbsp;" : Old1.ToString().Trim() == "" ? "&nbsp;" : System.Net.WebUtility.HtmlEncode(Old1.ToString());
                     }
-                    if (p.GetValue(T2, null) != null)
+                    if (T2 != null && p.GetValue(T2, null) != null)
                     {
                         Old2 = p.GetValue(T2, null);
                         Old2 = Old2 == null ? "&nbsp;" : Old2.ToString().Trim() == "" ? "&nbsp;" : System.Net.WebUtility.HtmlEncode(Old2.ToString());

@@ -24,7 +24,7 @@ public class DALIndex
         {
             sb.AppendFormat("<a href='javascript:navigationcall({0})'>{1}</a> > ", dt.Rows[i]["CatalogId"].ToString(), dt.Rows[i]["CatalogName"].ToString());
         }
-        return sb.ToString() != "" ? sb.ToString().TrimEnd('>') : "";
+        return sb.ToString() != "" ? sb.ToString().TrimEnd().TrimEnd('>') : "";
     }
     public DataTable GetIdPosition(int CategoryID)
     {

@@ -47,7 +47,7 @@ namespace VelbeTix.DAL
             strSql.Append(" @LogId,@LogType,@LogContent,@LogUser,@LogAddDate");
             strSql.Append(" )");
             subFields = new SubFields();
-            src.LogId = Convert.ToInt32(db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs")) + 1;
+            src.LogId = Convert.ToInt32(db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs")) + 2;//WriteLog 的日志行取 +1
             subFields.Add("LogId", src.LogId, 0, SubFieldType.数字);
             subFields.Add("LogType", src.LogType, 0, SubFieldType.数字);
             subFields.Add("LogContent", src.LogContent, 0, SubFieldType.短文本);

@@ -243,7 +243,7 @@ namespace VelbeTix.DAL
 				if (!IsExist(src.ID, src.AccountNumber)) continue;
 				SubFields strSqlPar = null;
 				strSqlPar = new SubFields();
-				strSqlPar.Add("InDay",src.InDay,0,SubFieldType.Int);
+				strSqlPar.Add("InDay",src.InDay,0,SubFieldType.Float);
 				strSqlPar.Add("LeaveTime",src.LeaveTime,8,SubFieldType.DateTime);
 				strSqlPar.Add("IsHour",src.IsHour,1,SubFieldType.Bit);
 				strSqlPar.Add("Number",src.Number,0,SubFieldType.Float);

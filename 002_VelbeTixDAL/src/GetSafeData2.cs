@@ -29,7 +29,7 @@ namespace VelbeTix.DAL
                 }
                 else if (obj.GetType() == typeof(double))
                 {
-                    return Convert.ToSingle(obj).ToString("0.0");
+                    return Convert.ToDouble(obj).ToString("0.0");
                 }
                 else if (obj.GetType() == typeof(int))
                 {

@@ -81,8 +81,8 @@ namespace VelbeTix.DAL
                     {
                         string name2 = s.Substring(s.LastIndexOf('/') + 1);
                         sb.Append("<div style='float:left; padding:2px; border:1px #cccccc dashed; margin:2px; width:98%; height:20px;'>");
-                        if (IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>" + name2 + "</font></a>&nbsp;<img src='" + IcoPath + "images/delete.png' style='border-width:0px;vertical-align:bottom' onclick='fileRemove(this,\"{2}\",\"{1}\")'></div>", FilePath + s, s, name);
-                        if (!IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>" + name2 + "</font></a>&nbsp;</div>", FilePath + s, s);
+                        if (IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>{3}</font></a>&nbsp;<img src='" + IcoPath + "images/delete.png' style='border-width:0px;vertical-align:bottom' onclick='fileRemove(this,\"{2}\",\"{1}\")'></div>", FilePath + s, s, name, name2);
+                        if (!IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>{2}</font></a>&nbsp;</div>", FilePath + s, s, name2);
                         sb.Append("</div>");
                     }
                     if (sb.ToString() != "") sb.Append("<div style='clear:both'></div>");
@@ -186,8 +186,8 @@ namespace VelbeTix.DAL
                     {
                         string name2 = s.Substring(s.LastIndexOf('/') + 1);
                         sb.Append("<div style='float:left; padding:2px; border:1px #cccccc dashed; margin:2px; width:98%; height:20px;'>");
-                        if (IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>" + name2 + "</font></a>&nbsp;<img src='" + IcoPath + "images/delete.png' style='border-width:0px;vertical-align:bottom' onclick='fileRemove(this,\"{2}\",\"{1}\")'></div>", FilePath + s, s, name);
-                        if (!IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>" + name2 + "</font></a>&nbsp;</div>", FilePath + s, s);
+                        if (IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>{3}</font></a>&nbsp;<img src='" + IcoPath + "images/delete.png' style='border-width:0px;vertical-align:bottom' onclick='fileRemove(this,\"{2}\",\"{1}\")'></div>", FilePath + s, s, name, name2);
+                        if (!IsDelete) sb.AppendFormat("  <div style='width:100%; height:20px;'><img style='border-width:0px;' src='" + IcoPath + "images/attach.png'><a href='{0}' target='_blank'><font color=green>{2}</font></a>&nbsp;</div>", FilePath + s, s, name2);
                         sb.Append("</div>");
                     }
                     if (sb.ToString() != "") sb.Append("<div style='clear:both'></div>");

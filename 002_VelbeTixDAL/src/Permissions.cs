@@ -244,7 +244,7 @@ namespace VelbeTix.DAL
             
             foreach (DataRow f in fs)
             {
-                sb.AppendFormat("<div><input name='P' type='checkbox' id='P{1}' value='{1}' parentid='{2}' onclick='chk(this);'  {3} />&nbsp;{0}<div>"
+                sb.AppendFormat("<div><input name='P' type='checkbox' id='P{1}' value='{1}' parentid='{2}' onclick='chk(this);'  {3} />&nbsp;{0}</div>"
                         , f["PerName"].ToString()
                         , f["PerId"].ToString()
                         , f["PerParentId"].ToString()

@@ -74,7 +74,7 @@ namespace VelbeTix.DAL
                 {
                     Utils.Utils.AlertAnthem("很抱歉！请输入密码！"); return;
                 }
-                if (auth.Value.Trim() != "")
+                if (auth.Value.Trim() != "" || Page().Session["auth"] != null)
                 {
                     if (txtUserCode.Text.Trim() == "")
                     {
@@ -97,6 +97,7 @@ namespace VelbeTix.DAL
                 }
                 else
                 {
+                    Page().Session["auth"] = "1";
                     Anthem.Manager.RegisterStartupScript(Page().GetType(), "error", "errorTip()", true);
                     Utils.Utils.AlertAnthem("很抱歉！用户或密码错误！请重新输入！"); return;
 

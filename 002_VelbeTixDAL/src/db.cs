@@ -55,7 +55,7 @@ namespace VelbeTix.DAL
             {
                 string fieldParam = fieldQuery[i].ToString();
                 string fieldParamKey = fieldParam.Replace(".", "_");
-                object fieldParamValue = fieldQuery[i + 1];
+                object fieldParamValue = fieldQuery[i + 1] ?? "";
                 //字符类型
                 if (fieldParamValue.GetType() == typeof(string))
                 {

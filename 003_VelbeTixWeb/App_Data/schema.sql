@@ -22,7 +22,6 @@ CREATE TABLE Group_S (
 );
 GO
 
--- LogId is not unique: DALLogs.Insert writes the entry and its own log row with the same GetMaxID+1.
 CREATE TABLE Logs (
     LogId int NOT NULL,
     LogType int,

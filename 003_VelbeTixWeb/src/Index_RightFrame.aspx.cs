@@ -75,16 +75,16 @@ namespace VelbeTix.Web
             lbCpuNum.Text = Environment.GetEnvironmentVariable("NUMBER_OF_PROCESSORS").ToString();
             lbCpuType.Text = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER").ToString();
             RegistryKey key = Registry.LocalMachine.OpenSubKey("software\\microsoft\\inetstp");
-            if (key != null) lbIISVer.Text = key.GetValue("SetupString").ToString();
+            if (key != null) { lbIISVer.Text = key.GetValue("SetupString").ToString(); key.Close(); }
             lbCurrentTime.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             lbServerName.Text = Environment.MachineName;
             lbIp.Text = Request.ServerVariables["LOCAl_ADDR"];
-            lbMemory.Text = (Environment.WorkingSet / 1024).ToString() + "M";
+            lbMemory.Text = (Environment.WorkingSet / 1024 / 1024).ToString() + "M";
             lbAspnetVer.Text = Environment.Version.Major + "." + Environment.Version.Minor + "." + Environment.Version.Build + "." + Environment.Version.Revision;
             lbTimeOut.Text = (this.Server.ScriptTimeout).ToString() + "秒";
             lbServerLastStartToNow.Text = (Environment.TickCount / 1000 / 60).ToString() + "分钟";
             lbMemoryNet.Text = (Process.GetCurrentProcess().WorkingSet64 / (1024 * 1024 * 1.0)).ToString("N2") + "M";
-            lbCpuNet.Text = (Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds).ToString("N0") + "%";
+            lbCpuNet.Text = (Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds).ToString("N0") + "秒";
             int MaxWorkerThreads;
             int MaxCompletionPortThreads;
             ThreadPool.GetMaxThreads(out MaxWorkerThreads, out MaxCompletionPortThreads);

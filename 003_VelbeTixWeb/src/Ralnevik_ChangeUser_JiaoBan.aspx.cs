@@ -130,7 +130,7 @@ namespace VelbeTix.Web
             }
             catch(Exception ex)
             {
-
+                Utils.Utils.Alert("交班失败！请稍后再试！");
             }           
         }
 

@@ -95,10 +95,10 @@ namespace VelbeTix.Web
                     {
                         txtName.Text = m.Name;
                         ddlTypeID.Text = m.TypeID.ToString();
-                        // Prices are shown with one decimal, so a stored cost of 5 appears as
-                        // "5.0" and 12.3 appears as "12.3".
-                        txtCostPrice.Text = m.CostPrice.ToString("0.0");
-                        txtSalePrice.Text = m.SalePrice.ToString("0.0");
+                        // Prices are shown with at least one decimal and at most two, so a stored
+                        // cost of 5 appears as "5.0" and 12.35 as "12.35".
+                        txtCostPrice.Text = m.CostPrice.ToString("0.0#");
+                        txtSalePrice.Text = m.SalePrice.ToString("0.0#");
                         txtNumber.Text = m.Number.ToString();
                         txtPromptNumber.Text = m.PromptNumber.ToString();
                         // Only the date part is shown, so any time of day stored on the record is

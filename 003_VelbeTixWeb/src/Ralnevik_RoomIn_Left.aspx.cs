@@ -80,7 +80,7 @@ namespace VelbeTix.Web
                         IsDay = true;
                     }
                 }
-                else//按整点计算不足按天
+                if (!IsDay)//未转全天: 按整点计算不足按天
                 {
                     if (TotalHour <= config.Hour_Minimum)
                     {

@@ -210,6 +210,7 @@ namespace VelbeTix.Web
             }
             catch (Exception)
             {
+                Utils.Utils.Alert("很抱歉!添加失败!");
             }
         }
 

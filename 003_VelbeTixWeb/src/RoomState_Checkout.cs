@@ -88,7 +88,7 @@ namespace VelbeTix.Web
                         IsDay = true;
                     }
                 }
-                else
+                if (!IsDay)
                 {
                     if (a <= config.Hour_Minimum)
                     {

@@ -92,6 +92,7 @@ namespace VelbeTix.Web
                                         ImageWatermark.WatemarkPos watemarkPos = ImageWatermark.WatemarkPos.RightBootom;
                                         watemarkPos = ImageWatermark.WatemarkPos.RightBootom;
                                         Utils.Utils.FileUploadImageByUserSign_Swf(file, 60, objImageSize, backimage, watemarkPos, ref filepath, CreaterUserId);
+                                        backimage.Dispose();
 
 
                                     }

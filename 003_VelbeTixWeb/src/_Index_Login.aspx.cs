@@ -1,5 +1,6 @@
 /*
- * Sign-in page with no load-time work. The login button hands everything to Safe.Login, which
+ * Sign-in page. On load it shows the captcha again after a failed sign-in in this session (Safe.Login
+ * asks for it from then on). The login button hands everything to Safe.Login, which
  * takes no arguments, so this code passes none of the text box values itself.
  */
 using System;
@@ -19,6 +20,7 @@ namespace VelbeTix.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["auth"] != null) auth.Value = "1";//登录失败过: 仍显示验证码
         }
 
         protected void btnLogin_Click(object sender, EventArgs e)

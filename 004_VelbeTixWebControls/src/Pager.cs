@@ -34,7 +34,7 @@ namespace VelbeTix.Web.Controls
 					{
 						int _intPage=0;
 
-						if(int.TryParse(oPage.ToString(),out _intPage))
+						if(int.TryParse(oPage.ToString(),out _intPage) && _intPage>0)
 						{
 							this.PageIndex=_intPage;
 						}
@@ -703,7 +703,9 @@ namespace VelbeTix.Web.Controls
 			int rNum=this.RecordCount;	//记录总数
 			int pS=this.PageSize;		//分页大小
 			int pI=this.PageIndex;		//当前页数
+			this.PageIndex=pI;			//存下列表所取的页(按上次的分页数)
 			int bNum=8;					//最大分页数字块长度
+			this.PageCount=1;			//一页或无记录时
 			if(rNum < 1 || pS < 1 )
 				return;
 			int pageT=rNum/pS;			//计算分页数
@@ -714,6 +716,7 @@ namespace VelbeTix.Web.Controls
 			if(pageT<=1)
 				return;
 			this.PageCount=pageT;
+			pI=this.PageIndex;			//按新分页数取当前页
 
 
 			//首页

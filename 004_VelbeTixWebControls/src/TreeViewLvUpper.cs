@@ -685,6 +685,7 @@ namespace VelbeTix.Web.Controls
             string CategoryIsShow, string CategoryIsLock, string CategoryIsVisible, string CategoryIsEdit, string CategoryPage,
             string CategoryPageSite, string CategoryTarget)
         {
+            if (!IsEdit) return "false";//只读树不改节点
             SubTables subdb = new SubTables();
             SubFields subFields = new SubFields();
 
@@ -711,6 +712,7 @@ namespace VelbeTix.Web.Controls
             string CategoryIsShow, string CategoryIsLock, string CategoryIsVisible, string CategoryIsEdit, string CategoryPage,
             string CategoryPageSite, string CategoryTarget)
         {
+            if (!IsEdit) return "false";//只读树不改节点
             SubTables subdb = new SubTables();
             SubFields subFields = new SubFields();
 
@@ -740,6 +742,7 @@ namespace VelbeTix.Web.Controls
         [Anthem.Method]
         public string DelNode(int CategoryId)
         {
+            if (!IsEdit) return "false";//只读树不改节点
             SubTables subdb = new SubTables();
             SubFields subFields = null;
             StringBuilder sb = null;
@@ -778,6 +781,7 @@ namespace VelbeTix.Web.Controls
         [Anthem.Method]
         public string BottomMoveNode(int CategoryId)
         {
+            if (!IsEdit) return "false";//只读树不改节点
             //Bottom
             DataTable dt = GetCategoryById(CategoryId);
             if (dt.Rows.Count <= 0) return "IsExist";
@@ -818,6 +822,7 @@ namespace VelbeTix.Web.Controls
         [Anthem.Method]
         public string TopMoveNode(int CategoryId)
         {
+            if (!IsEdit) return "false";//只读树不改节点
             //Current
             DataTable dt = GetCategoryById(CategoryId);
             if (dt.Rows.Count <= 0) return "IsExist";

@@ -52,6 +52,7 @@ namespace VelbeTix.Web.Manage
 
                 //绑定消费项
                 DataTable dt = (DataTable)Session["Checkout"];
+                if (dt == null) return;//无结账账单(会话已过期)
                 rpItem.DataSource = dt;
                 rpItem.DataBind();
 

@@ -66,8 +66,8 @@ namespace VelbeTix.Web.Manage
                         foreach (DataRow r in dtGoods.Rows)
                         {
                             TreeNode node = new TreeNode();
-                            node.Value =Convert.ToSingle(r["SalePrice"]).ToString("0.0");
-                            node.Text =r["Name"].ToString() + " ￥:"+ Convert.ToSingle(r["SalePrice"]).ToString("0.0");
+                            node.Value =Convert.ToSingle(r["SalePrice"]).ToString("0.0#");
+                            node.Text =r["Name"].ToString() + " ￥:"+ Convert.ToSingle(r["SalePrice"]).ToString("0.0#");
                             node.ShowCheckBox =true;
                             nodeGoodsType.ChildNodes.Add(node);
                         }

@@ -310,6 +310,7 @@ namespace VelbeTix.Web.Manage
             catch (Exception)
             {
                 txtDiscountPercentage.Text = "1";
+                txtPrice.Text = txtRoomPrice.Text;
             }
 
         }
