@@ -3,7 +3,7 @@
 # PORT (default 8080) and FCGI_PORT (default 9000) may be set. Stop with scripts/stop.sh.
 set -e
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-SITE="$ROOT/003_VelbeTixWeb"
+SITE="$ROOT/VelbeTixWeb"
 RUN="$ROOT/run"
 PORT="${PORT:-8080}"
 FCGI_PORT="${FCGI_PORT:-9000}"

@@ -9,7 +9,7 @@ if ! command -v fastcgi-mono-server4 >/dev/null || ! command -v nginx >/dev/null
 fi
 dotnet build VelbeTix.slnx -c Release -nologo -v q
 scripts/stop.sh
-rm -f 003_VelbeTixWeb/App_Data/velbetix.db
+rm -f VelbeTixWeb/App_Data/velbetix.db
 PORT="${PORT:-8080}" scripts/start.sh
 export VELBETIX_URL="http://127.0.0.1:${PORT:-8080}"
 set +e
