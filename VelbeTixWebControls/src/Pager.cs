@@ -655,10 +655,9 @@ namespace VelbeTix.Web.Controls
 
 				Label lab=new Label();
 				lab.ID="label";
-				string aa=this.PagesText.Split('|')[4];
+				string format=this.PagesText.Split('|')[4];
 				object[] args=new object[4]{PageIndex.ToString(),PageCount.ToString(),PageSize.ToString(),RecordCount.ToString()};
-				string aaa=string.Format(aa,args);
-				lab.Text=aaa;
+				lab.Text=string.Format(format,args);
 				cell.Controls.Add(lab);
 				cell.Controls.Add(new LiteralControl("&nbsp;"));
 
@@ -813,10 +812,9 @@ namespace VelbeTix.Web.Controls
 			LastLB.Enabled=(pI==pageT)?false:true;
 
 			Literal lit=new Literal();
-			string aa=this.PagesText.Split('|')[4];
+			string format=this.PagesText.Split('|')[4];
 			object[] args=new object[4]{PageIndex.ToString(),PageCount.ToString(),PageSize.ToString(),RecordCount.ToString()};
-			string aaa=string.Format(aa,args);
-			lit.Text=aaa;
+			lit.Text=string.Format(format,args);
 			cell.Controls.Add(lit);
 			cell.Controls.Add(new LiteralControl("&nbsp;"));
 		}

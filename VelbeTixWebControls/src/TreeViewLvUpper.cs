@@ -315,8 +315,7 @@ namespace VelbeTix.Web.Controls
         {
             get
             {
-                IDb _db = new DbFactory().DriverNewDb(DbName);
-                return _db;
+                return new DbFactory().DriverNewDb(DbName);
             }
         }
 
@@ -399,8 +398,7 @@ namespace VelbeTix.Web.Controls
             if (IsEdit) Where = "";
             string sqlF = "Select Count(1) from {0} where {1}={2}{3}";
             string sql = string.Format(sqlF, Table, FatherID, CategoryId, Where);
-            int maxID = Convert.ToInt32(db.Scalar(sql));
-            return maxID > 0 ? true : false;
+            return Convert.ToInt32(db.Scalar(sql)) > 0 ? true : false;
         }
 
         //按ID搜索
@@ -408,15 +406,12 @@ namespace VelbeTix.Web.Controls
         public DataTable GetCategoryById(int CategoryId)
         {
             string sql = string.Format("Select Top 1 * from {0} where {1}={2}", Table, CategoryID, CategoryId);
-            DataTable dt = db.DataTable(sql);
-            return dt;
+            return db.DataTable(sql);
         }
         #endregion
 
         protected override void OnPreRender(EventArgs e)
         {
-            bool isdo = true;
-
             //加载客户端
             StringBuilder sb = new StringBuilder();
 
@@ -431,7 +426,7 @@ namespace VelbeTix.Web.Controls
                 this.Page.ClientScript.RegisterStartupScript(this.Page.GetType(), this.UniqueID + "_Init", sb.ToString(), true);
 
             }
-            else if (IsEdit == isdo)
+            else if (IsEdit)
             {   //是否处于编辑模式               
                 //JS类
                 WebSource.AddControls("TreeViewLvUpper.js", "TreeUpper", this.Page);
@@ -734,9 +729,7 @@ namespace VelbeTix.Web.Controls
 
             subdb.Add(SubDbType.Update, sb.ToString(), subFields, "");
 
-            bool IsSave = db.ExecuteSql(subdb);
-
-            return IsSave.ToString().ToLower();
+            return db.ExecuteSql(subdb).ToString().ToLower();
         }
 
         [Anthem.Method]
@@ -773,9 +766,7 @@ namespace VelbeTix.Web.Controls
             subFields.Add(this.CategoryID, CategoryId, 0, SubFieldType.Int);
             subdb.Add(SubDbType.Update, sb.ToString(), subFields, "");
 
-            bool IsSave = db.ExecuteSql(subdb);
-
-            return IsSave.ToString().ToLower();
+            return db.ExecuteSql(subdb).ToString().ToLower();
         }
 
         [Anthem.Method]
@@ -809,9 +800,7 @@ namespace VelbeTix.Web.Controls
                 paramList.Add("update " + Table + " set " + Sort + "=" + _Sort + " where " + CategoryID + "=" + Bottom_CategoryID + "");
                 paramList.Add("update " + Table + " set " + Sort + "=" + Bottom_Sort + " where " + CategoryID + "=" + _CategoryID + "");
                 
-                bool IsSave = db.ExecuteSql(paramList);
-
-                return IsSave.ToString().ToLower();
+                return db.ExecuteSql(paramList).ToString().ToLower();
             }
             else
             {
@@ -851,9 +840,7 @@ namespace VelbeTix.Web.Controls
                 paramList.Add("update " + Table + " set " + Sort + "=" + _Sort + " where " + CategoryID + "=" + Bottom_CategoryID + "");
                 paramList.Add("update " + Table + " set " + Sort + "=" + Bottom_Sort + " where " + CategoryID + "=" + _CategoryID + "");
 
-                bool IsSave = db.ExecuteSql(paramList);
-
-                return IsSave.ToString().ToLower();
+                return db.ExecuteSql(paramList).ToString().ToLower();
             }
             else
             {
