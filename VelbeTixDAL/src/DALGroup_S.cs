@@ -90,11 +90,8 @@ namespace VelbeTix.DAL
 
             subTables.Add(SubDbType.MsSql, strSql.ToString(), sf, "");
 
-            bool bFlag = false;
-			DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue(src, "用户组"), DALLogs.GetLogsUser(), System.DateTime.Now), ref subTables);
-			bFlag = db.GetInstance().ExecuteSql(subTables);
-
-			return bFlag;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue(src, "用户组"), DALLogs.GetLogsUser(), System.DateTime.Now), ref subTables);
+			return db.GetInstance().ExecuteSql(subTables);
         }
 
         /// <summary>
@@ -120,11 +117,8 @@ namespace VelbeTix.DAL
 			sf.Add("GroupId_S", src.GroupId_S, SubFieldType.Int);
             subTables.Add(SubDbType.MsSql, strSql.ToString(), sf, "");
 
-            bool bFlag = false;
-			DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue(src, GetOfObject(src.GroupId_S), "用户组"), DALLogs.GetLogsUser(), System.DateTime.Now), ref subTables);
-			bFlag = db.GetInstance().ExecuteSql(subTables);
-
-			return bFlag;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue(src, GetOfObject(src.GroupId_S), "用户组"), DALLogs.GetLogsUser(), System.DateTime.Now), ref subTables);
+			return db.GetInstance().ExecuteSql(subTables);
         }
 
         /// <summary>
@@ -161,12 +155,9 @@ namespace VelbeTix.DAL
 				int n = Convert.ToInt32(db.GetInstance().Scalar(strSql.ToString(), sf));
 				if (n > 0) { Utils.Utils.Alert("很抱歉！当前操作的记录与【用户管理】存在关联数据！删除操作被撤消！"); return false; }
 			}
-			bool iFlag = false;
 			//增加日志
-			DALLogs.WriteLog(logsInfo,3, DALLogs.GetLogsUser(), System.DateTime.Now, ref subTables);
-			iFlag = db.GetInstance().ExecuteSql(subTables);
-
-			return iFlag;
+			DALLogs.WriteLog(logsInfo,(int)LogsMode.Delete, DALLogs.GetLogsUser(), System.DateTime.Now, ref subTables);
+			return db.GetInstance().ExecuteSql(subTables);
         }
 
         /// <summary>
@@ -186,9 +177,7 @@ namespace VelbeTix.DAL
             strSql.Append(" GroupId_S=@GroupId_S ");
             sf = new SubFields();
             sf.Add("GroupId_S", GroupId_S, SubFieldType.Int);
-            DataTable dt;
-            dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
 
         public Group_SInfo GetOfObject(int GroupId_S)
@@ -203,8 +192,7 @@ namespace VelbeTix.DAL
             strSql.Append(" GroupId_S=@GroupId_S ");
             sf = new SubFields();
             sf.Add("GroupId_S", GroupId_S, SubFieldType.Int);
-            Group_SInfo src = db.GetInstance().DataTableObject<Group_SInfo>(strSql.ToString(), sf);
-            return src;
+            return db.GetInstance().DataTableObject<Group_SInfo>(strSql.ToString(), sf);
         }
 
         public List<Group_SInfo> GetOfObject(string ColumnName, object ColumnValue)
@@ -232,8 +220,7 @@ namespace VelbeTix.DAL
                 sf.Add(ColumnName, ColumnValue, SubFieldType.Char);
             }
 
-            List<Group_SInfo> src = db.GetInstance().DataTableList<Group_SInfo>(strSql.ToString(), sf);
-            return src;
+            return db.GetInstance().DataTableList<Group_SInfo>(strSql.ToString(), sf);
         }
 
 
@@ -252,9 +239,7 @@ namespace VelbeTix.DAL
             strSql.Append(" A.GroupId_S=@A_GroupId_S ");
             sf = new SubFields();
             sf.Add("A_GroupId_S", GroupId_S, SubFieldType.Int);
-            DataTable dt;
-            dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
 
         /// <summary>

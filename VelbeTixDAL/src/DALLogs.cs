@@ -47,17 +47,15 @@ namespace VelbeTix.DAL
             strSql.Append(" @LogId,@LogType,@LogContent,@LogUser,@LogAddDate");
             strSql.Append(" )");
             subFields = new SubFields();
-            src.LogId = Convert.ToInt32(db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs")) + 2;//WriteLog 的日志行取 +1
+            src.LogId = db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs") + 2;//WriteLog 的日志行取 +1
             subFields.Add("LogId", src.LogId, 0, SubFieldType.数字);
             subFields.Add("LogType", src.LogType, 0, SubFieldType.数字);
             subFields.Add("LogContent", src.LogContent, 0, SubFieldType.短文本);
             subFields.Add("LogUser", src.LogUser, 50, SubFieldType.短文本);
             subFields.Add("LogAddDate", src.LogAddDate, 8, SubFieldType.日期时间);
             subTables.Add(SubDbType.增, strSql.ToString(), subFields, "");
-            Boolean b = false;
-            WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<LogsInfo>(src, "日志管理"), DALLogs.GetLogsUser(), DateTime.Now), ref subTables);
-            b = db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
-            return b;
+            WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<LogsInfo>(src, "日志管理"), DALLogs.GetLogsUser(), DateTime.Now), ref subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
         }
         /// <summary>
         /// 查询Update<返回bool>
@@ -83,10 +81,8 @@ namespace VelbeTix.DAL
             subFields.Add("LogAddDate", src.LogAddDate, 8, SubFieldType.日期时间);
             subFields.Add("LogId", src.LogId, 0, SubFieldType.数字);
             subTables.Add(SubDbType.增, strSql.ToString(), subFields, "");
-            Boolean b = false;
-            WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<LogsInfo>(src, GetOfObject(src.LogId), "日志管理"), DALLogs.GetLogsUser(), DateTime.Now), ref subTables);
-            b = db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
-            return b;
+            WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<LogsInfo>(src, GetOfObject(src.LogId), "日志管理"), DALLogs.GetLogsUser(), DateTime.Now), ref subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
         }
         /// <summary>
         /// 演示事务删除<返回bool>
@@ -115,10 +111,8 @@ namespace VelbeTix.DAL
                 b = false;
                 li.Add(new LogsInfo(CompareValue.GetCompareValue<LogsInfo>(GetOfObject(logsInfo.LogId), "日志管理")));
             }
-            Boolean tran = false;
-            WriteLog(li, 3, DALLogs.GetLogsUser(), DateTime.Now, ref subTables);
-            tran = db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
-            return tran;
+            WriteLog(li, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(subTables);
         }
         /// <summary>
         /// 查询状态<返回bool>
@@ -176,8 +170,7 @@ namespace VelbeTix.DAL
             strSql.Append(" LogId=@LogId ");
             subFields = new SubFields();
             subFields.Add("LogId", LogId, 0, SubFieldType.数字);
-            DataTable dt = db.GetInstance(DbName.DbCode).DataTable(strSql.ToString(), subFields);
-            return dt;
+            return db.GetInstance(DbName.DbCode).DataTable(strSql.ToString(), subFields);
         }
         /// <summary>
         /// 数据表Logs[返回实体对象<实体对象>]
@@ -195,8 +188,7 @@ namespace VelbeTix.DAL
             strSql.Append(" LogId=@LogId ");
             subFields = new SubFields();
             subFields.Add("LogId", LogId, 0, SubFieldType.数字);
-            LogsInfo li = db.GetInstance(DbName.DbCode).DataTableObject<LogsInfo>(strSql.ToString(), subFields);
-            return li;
+            return db.GetInstance(DbName.DbCode).DataTableObject<LogsInfo>(strSql.ToString(), subFields);
         }
         /// <summary>
         /// 数据表Logs[指定数据表<重载>]
@@ -225,8 +217,7 @@ namespace VelbeTix.DAL
             {
                 subFields.Add(ColumnName, ColumnValue, 0, SubFieldType.短文本);
             }
-            List<LogsInfo> li = db.GetInstance(DbName.DbCode).DataTableList<LogsInfo>(strSql.ToString(), subFields);
-            return li;
+            return db.GetInstance(DbName.DbCode).DataTableList<LogsInfo>(strSql.ToString(), subFields);
         }
         /// <summary>
         /// 数据表Logs[查看数据表<DataTable>]
@@ -244,8 +235,7 @@ namespace VelbeTix.DAL
             strSql.Append(" A.LogId=@A_LogId ");
             subFields = new SubFields();
             subFields.Add("A_LogId", LogId, 0, SubFieldType.数字);
-            DataTable dt = db.GetInstance(DbName.DbCode).DataTable(strSql.ToString(), subFields);
-            return dt;
+            return db.GetInstance(DbName.DbCode).DataTable(strSql.ToString(), subFields);
         }
        
         /// <summary>
@@ -332,8 +322,7 @@ namespace VelbeTix.DAL
         public static String GetLogsUser()
         {
             SafeInfo si = Safe._.ChkUserLogin();
-            String loginName = si == null ? "" : si.UserNo;
-            return loginName;
+            return si == null ? "" : si.UserNo;
         }
         /// <summary>
         /// 【写入日志记录】
@@ -350,7 +339,7 @@ namespace VelbeTix.DAL
             strSql.Append(" @LogId,@LogType,@LogContent,@LogUser,@LogAddDate");
             strSql.Append(" )");
             subFields = new SubFields();
-            subFields.Add("LogId", Convert.ToInt32(db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs")) + 1, 0, SubFieldType.数字);
+            subFields.Add("LogId", db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs") + 1, 0, SubFieldType.数字);
             subFields.Add("LogType", src.LogType, 0, SubFieldType.数字);
             subFields.Add("LogContent", "<div class=\"divlogs\">" + src.LogContent + "</div>", 0, SubFieldType.短文本);
             subFields.Add("LogUser", src.LogUser, 50, SubFieldType.短文本);
@@ -377,7 +366,7 @@ namespace VelbeTix.DAL
             strSql.Append(" @LogId,@LogType,@LogContent,@LogUser,@LogAddDate");
             strSql.Append(" )");
             subFields = new SubFields();
-            subFields.Add("LogId", Convert.ToInt32(db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs")) + 1, 0, SubFieldType.数字);
+            subFields.Add("LogId", db.GetInstance(DbName.DbCode).GetMaxID("LogId", "Logs") + 1, 0, SubFieldType.数字);
             subFields.Add("LogType", LogType, 0, SubFieldType.数字);
             subFields.Add("LogContent", "<div class=\"divlogs\">" + LogContent + "</div>", 0, SubFieldType.短文本);
             subFields.Add("LogUser", LogUser, 50, SubFieldType.短文本);

@@ -48,10 +48,8 @@ namespace VelbeTix.DAL
             sf.Add("State", src.State, 50, SubFieldType.Str);
             st.Add(SubDbType.Insert, "Ralnevik_ChangeUser", sf, "");
 
-            bool ReturnValue = false;
-            DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_ChangeUserInfo>(src, "交班管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
-            ReturnValue = db.GetInstance().ExecuteSql(st);
-            return ReturnValue;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_ChangeUserInfo>(src, "交班管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 修改
@@ -79,10 +77,8 @@ namespace VelbeTix.DAL
             sf.Add("State", src.State, 50, SubFieldType.Str);
             st.Add(SubDbType.Update, "Ralnevik_ChangeUser", sf, " ID=" + src.ID + " ");
 
-            bool ReturnValue = false;
-            DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<Ralnevik_ChangeUserInfo>(src, GetOfObject(src.ID), "交班管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
-            ReturnValue = db.GetInstance().ExecuteSql(st);
-            return ReturnValue;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<Ralnevik_ChangeUserInfo>(src, GetOfObject(src.ID), "交班管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 修改
@@ -146,9 +142,8 @@ namespace VelbeTix.DAL
                 st.Add(SubDbType.Delete, dbstr.ToString(), sf, "");
                 logsLs.Add(new LogsInfo(CompareValue.GetCompareValue<Ralnevik_ChangeUserInfo>(GetOfObject(ds.ID), "交班管理")));
             }
-            DALLogs.WriteLog(logsLs, 3, DALLogs.GetLogsUser(), DateTime.Now, ref st);
-            bool ReturnValue = db.GetInstance().ExecuteSql(st);
-            return ReturnValue;
+            DALLogs.WriteLog(logsLs, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 状态设定
@@ -198,8 +193,7 @@ namespace VelbeTix.DAL
 			SubFields sf = null;
 			sf = new SubFields();
             sf.Add("ID", ID, 0, SubFieldType.Int);
-            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
-			return ReturnValue;
+            return db.GetInstance().DataTable(dbstr.ToString(), sf);
         }
         #endregion
         #region - 获取单表实体 -
@@ -210,8 +204,7 @@ namespace VelbeTix.DAL
         ///<param name="ID">要查询的数据行ID值</param>
         public Ralnevik_ChangeUserInfo GetOfObject(int ID)
         {
-            Ralnevik_ChangeUserInfo ReturnValue = GetOfObject("ID", ID);
-            return ReturnValue;
+            return GetOfObject("ID", ID);
         }
         /// <summary>
         /// 获取单表实体
@@ -249,8 +242,7 @@ namespace VelbeTix.DAL
                 dbstr.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
                 sf.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.Str);
             }
-            List<Ralnevik_ChangeUserInfo> ReturnValue = db.GetInstance().DataTableList<Ralnevik_ChangeUserInfo>(dbstr.ToString(), sf);
-            return ReturnValue;
+            return db.GetInstance().DataTableList<Ralnevik_ChangeUserInfo>(dbstr.ToString(), sf);
         }
         #endregion
 
@@ -271,8 +263,7 @@ namespace VelbeTix.DAL
 			SubFields sf = null;
 			sf = new SubFields();
             sf.Add("A_ID", ID, 0, SubFieldType.Int);
-            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
-			return ReturnValue;
+            return db.GetInstance().DataTable(dbstr.ToString(), sf);
         }
         #endregion
 
@@ -285,13 +276,10 @@ namespace VelbeTix.DAL
 			int recordCount = 0;//总记录数
 			string fieldOrder = gv.GetSort!="" ? gv.GetSort.Substring(0,gv.GetSort.IndexOf("_"))+"."+gv.GetSort.Substring(gv.GetSort.IndexOf("_")+1) : "";
 			fieldOrder = CheckSortOrder(Regex.Replace(gv.GetSort, "order by", "", RegexOptions.IgnoreCase));
-			int	pageSize = pager.PageSize; //每页显示记录数
-            int pageIndex = pager.PageIndex;//页索引
-			string filedOrder = fieldOrder;
             DataTable dt = GetOfList(
-                     pageSize,
-                     pageIndex,
-                     filedOrder,
+                     pager.PageSize,
+                     pager.PageIndex,
+                     fieldOrder,
                     out recordCount,
                      "A.NowUserName",A_NowUserName,
                      "A.NowDate",new DateTime[]{A_NowDate_T1, A_NowDate_T2},
@@ -316,8 +304,7 @@ namespace VelbeTix.DAL
 			StringBuilder fldShow = new StringBuilder();
 			fldShow.Append(" A.ID As A_ID,A.NowUserName As A_NowUserName,A.NowDate As A_NowDate,A.NowShouldAmount As A_NowShouldAmount,A.NowUpAmount As A_NowUpAmount,A.NowDownAmount As A_NowDownAmount,A.UserName As A_UserName,A.Amount As A_Amount,A.State As A_State ");
 			StringBuilder strWhere = new StringBuilder();
-            DataTable ReturnValue = db.GetOfList(fldKey, fldShow, tabName, strWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
-			return ReturnValue;
+            return db.GetOfList(fldKey, fldShow, tabName, strWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
 		}
         /// <summary>
         /// 排序表达式只允许列表中的列和 asc/desc
@@ -401,8 +388,7 @@ namespace VelbeTix.DAL
             }
             dbstr.Append(" Order By A.ID Desc ");
             dbstr = db.dbo(dbstr);
-            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
-            return ReturnValue;
+            return db.GetInstance().DataTable(dbstr.ToString(), sf);
         }
         /// <summary>
         /// 班次明细: OpenDate 至 CloseDate 之间开单或结帐的住宿记录
@@ -422,8 +408,7 @@ namespace VelbeTix.DAL
             sf = new SubFields();
             sf.Add("OpenDate", OpenDate, 0, SubFieldType.varchar);
             sf.Add("CloseDate", CloseDate, 0, SubFieldType.varchar);
-            DataTable ReturnValue = db.GetInstance().DataTable(dbstr.ToString(), sf);
-            return ReturnValue;
+            return db.GetInstance().DataTable(dbstr.ToString(), sf);
         }
         #endregion
         #region 登陆日志

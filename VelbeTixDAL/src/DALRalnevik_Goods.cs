@@ -63,10 +63,8 @@ public class DALRalnevik_Goods
         fields.Add("PromptNumber", src.PromptNumber, 0, SubFieldType.Int);
         fields.Add("AddDate", src.AddDate, 8, SubFieldType.DateTime);
 		tables.Add(SubDbType.Insert, "Ralnevik_Goods", fields, "");
-		bool result = false;
-        DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue(src, "商品管理"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
-		result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue(src, "商品管理"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public bool Update(Ralnevik_GoodsInfo src)
@@ -87,10 +85,8 @@ public class DALRalnevik_Goods
         fields.Add("PromptNumber", src.PromptNumber, 0, SubFieldType.Int);
         fields.Add("AddDate", src.AddDate, 8, SubFieldType.DateTime);
 		tables.Add(SubDbType.Update, "Ralnevik_Goods", fields, " ID=" + src.ID + " ");
-		bool result = false;
-        DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue(src, GetOfObject(src.ID), "商品管理"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
-		result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue(src, GetOfObject(src.ID), "商品管理"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public bool Delete(List<Ralnevik_GoodsInfo> src)
@@ -111,9 +107,8 @@ public class DALRalnevik_Goods
             tables.Add(SubDbType.Delete, strSql.ToString(), fields, "");
             logsColl.Add(new LogsInfo(CompareValue.GetCompareValue(GetOfObject(item.ID), "商品管理")));
         }
-        DALLogs.WriteLog(logsColl, 3, DALLogs.GetLogsUser(), System.DateTime.Now, ref tables);
-		bool result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(logsColl, (int)LogsMode.Delete, DALLogs.GetLogsUser(), System.DateTime.Now, ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public DataTable GetOfUpdate(int ID)
@@ -129,14 +124,12 @@ public class DALRalnevik_Goods
         strSql = db.dbo(strSql);
         fields = new SubFields();
         fields.Add("ID", ID, 0, SubFieldType.Int);
-        DataTable result = db.GetInstance().DataTable(strSql.ToString(), fields);
-        return result;
+        return db.GetInstance().DataTable(strSql.ToString(), fields);
 	}
 	
 	public Ralnevik_GoodsInfo GetOfObject(int ID)
     {
-        Ralnevik_GoodsInfo result = GetOfObject("ID", ID);
-        return result;
+        return GetOfObject("ID", ID);
 	}
 	
 	public Ralnevik_GoodsInfo GetOfObject(params object[] Column)
@@ -160,11 +153,10 @@ public class DALRalnevik_Goods
         fields = new SubFields();
         for (int i = 0; i < Column.Length; i = i + 2)
         {
-            strSql.AppendFormat(" And {0}=@{0} ", (object)Column[i].ToString());
-            fields.Add(Column[i].ToString(), (object)Column[i + 1].ToString(), 0, SubFieldType.varChar);
+            strSql.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
+            fields.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.varChar);
         }
-		List<Ralnevik_GoodsInfo> result = db.GetInstance().DataTableList<Ralnevik_GoodsInfo>(strSql.ToString(), fields);
-		return result;
+		return db.GetInstance().DataTableList<Ralnevik_GoodsInfo>(strSql.ToString(), fields);
 	}
 	
 	public DataTable GetOfView(int ID)
@@ -181,8 +173,7 @@ public class DALRalnevik_Goods
         strSql = db.dbo(strSql);
         fields = new SubFields();
         fields.Add("A_ID", ID, 0, SubFieldType.Int);
-        DataTable result = db.GetInstance().DataTable(strSql.ToString(), fields);
-        return result;
+        return db.GetInstance().DataTable(strSql.ToString(), fields);
 	}
 	
     public void GetOfList(Web.Controls.GridView gv, Web.Controls.Pager pager, string A_Name, int A_TypeID, DateTime A_AddDate_T1, DateTime A_AddDate_T2)
@@ -214,13 +205,13 @@ public class DALRalnevik_Goods
 	
 	public DataTable GetOfList(int pageSize, int pageIndex, string filedOrder, out int recordCount, params object[] fieldQuery)
 	{
-		string tableName = "A.ID";
+		string fieldKey = "A.ID";
 		string tableJoin = db.dbo("Ralnevik_Goods A Left Join Ralnevik_GoodsType B On B.ID=A.TypeID");
 		StringBuilder strColumns = new StringBuilder();
 		strColumns.Append(" A.ID As A_ID,A.Name As A_Name,A.CostPrice As A_CostPrice,A.SalePrice As A_SalePrice,A.Number As A_Number,A.PromptNumber As A_PromptNumber,A.AddDate As A_AddDate, ");
 		strColumns.Append(" B.Name As B_Name ");
 		StringBuilder strWhere = new StringBuilder();
-		return db.GetOfList(tableName, strColumns, tableJoin, strWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
+		return db.GetOfList(fieldKey, strColumns, tableJoin, strWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
 	}
 	
 	#region PublicStatic
@@ -251,7 +242,7 @@ public class DALRalnevik_Goods
 			strSql.Append(" where "+strWhere);
 		}
         recordCount = System.Convert.ToInt32(db.GetInstance().Scalar(PagingHelper.CreateCountingSql(strSql.ToString())));
-        return db.GetInstance().DataTable(PagingHelper.CreatePagingSql((long)recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
+        return db.GetInstance().DataTable(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
 	}
 	#endregion
 }

@@ -102,9 +102,7 @@ namespace VelbeTix.DAL
                 DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue(src, "商品类别"), DALLogs.GetLogsUser(), DateTime.Now), ref sts);
             }
             #endregion
-            bool bl = db.GetInstance().ExecuteSql(sts);
-
-            return bl;
+            return db.GetInstance().ExecuteSql(sts);
         }
         #endregion
 
@@ -133,9 +131,7 @@ namespace VelbeTix.DAL
                 DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue(src, GetOfObject(src.ID), "商品类别"), DALLogs.GetLogsUser(), DateTime.Now), ref sts);
             }
             #endregion
-            bool bl = db.GetInstance().ExecuteSql(sts);
-
-            return bl;
+            return db.GetInstance().ExecuteSql(sts);
         }
         #endregion
 
@@ -197,8 +193,7 @@ namespace VelbeTix.DAL
                 DALLogs.WriteLog(logs, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref sts);
             }
             #endregion
-            bool bl = db.GetInstance().ExecuteSql(sts);
-            return bl;
+            return db.GetInstance().ExecuteSql(sts);
         }
         #endregion
 
@@ -215,15 +210,15 @@ namespace VelbeTix.DAL
             Ralnevik_GoodsTypeInfo wt_Current = GetOfObject(CurrentId);
             if (wt_Change != null && wt_Current != null)
             {
-                string sql_C, sql_C_;
+                string sqlChange, sqlCurrent;
                 List<string> arr;
 
-                sql_C = db.dbo("Update Ralnevik_GoodsType Set Sort=" + wt_Current.Sort + " Where ID=" + ChangeId + "");
-                sql_C_ = db.dbo("Update Ralnevik_GoodsType Set Sort=" + wt_Change.Sort + " Where ID=" + CurrentId + "");
+                sqlChange = db.dbo("Update Ralnevik_GoodsType Set Sort=" + wt_Current.Sort + " Where ID=" + ChangeId + "");
+                sqlCurrent = db.dbo("Update Ralnevik_GoodsType Set Sort=" + wt_Change.Sort + " Where ID=" + CurrentId + "");
 
                 arr = new List<string>();
-                arr.Add(sql_C);
-                arr.Add(sql_C_);
+                arr.Add(sqlChange);
+                arr.Add(sqlCurrent);
 
                 return db.GetInstance().ExecuteSql(arr);
             }
@@ -254,8 +249,7 @@ namespace VelbeTix.DAL
             sf = new SubFields();
             sf.Add("ID", ID, 0, SubFieldType.Int);
 
-            DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
         #endregion
 
@@ -267,8 +261,7 @@ namespace VelbeTix.DAL
         /// <returns></returns>
         public Ralnevik_GoodsTypeInfo GetOfObject(int ID)
         {
-            Ralnevik_GoodsTypeInfo wt = GetOfObject("ID", ID);
-            return wt;
+            return GetOfObject("ID", ID);
         }
 
         /// <summary>
@@ -311,8 +304,7 @@ namespace VelbeTix.DAL
                 strSql.AppendFormat(" And {0}=@{0} ", Column[l].ToString());
                 sf.Add(Column[l].ToString(), Column[l + 1].ToString(), 0, SubFieldType.varchar);
             }
-            List<Ralnevik_GoodsTypeInfo> arr = db.GetInstance().DataTableList<Ralnevik_GoodsTypeInfo>(strSql.ToString(), sf);
-            return arr;
+            return db.GetInstance().DataTableList<Ralnevik_GoodsTypeInfo>(strSql.ToString(), sf);
         }
         #endregion
 
@@ -339,8 +331,7 @@ namespace VelbeTix.DAL
             sf = new SubFields();
             sf.Add("A_ID", ID, 0, SubFieldType.Int);
 
-            DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
         #endregion
 
@@ -362,10 +353,7 @@ namespace VelbeTix.DAL
                 filedOrder = "";
             }
 
-            int pageSize = pager.PageSize;
-            int pageIndex = pager.PageIndex;
-            string filedOrders = filedOrder;
-            DataTable dt = GetOfList(pageSize, pageIndex, filedOrders, out recordCount, new object[] { "A.Name", A_Name });
+            DataTable dt = GetOfList(pager.PageSize, pager.PageIndex, filedOrder, out recordCount, new object[] { "A.Name", A_Name });
             pager.RecordCount = recordCount;
 
             gv.EmptyDataText = dt.Rows.Count <= 0 ? "很抱歉!暂时没有记录!" : "";
@@ -435,14 +423,14 @@ namespace VelbeTix.DAL
         /// <returns>数据集</returns>
         public DataTable GetOfList(int pageSize, int pageIndex, string strWhere, string filedOrder, out int recordCount)
         {
-            StringBuilder SqlCount = new StringBuilder();
-            SqlCount.Append("select * from Ralnevik_GoodsType");
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select * from Ralnevik_GoodsType");
             if (strWhere.Trim() != "")
             {
-                SqlCount.Append(" where " + strWhere);
+                strSql.Append(" where " + strWhere);
             }
-            recordCount = Convert.ToInt32(db.GetInstance().Scalar(VelbeTix.Common.PagingHelper.CreateCountingSql(SqlCount.ToString())));
-            return db.GetInstance().DataTable(VelbeTix.Common.PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, SqlCount.ToString(), filedOrder));
+            recordCount = Convert.ToInt32(db.GetInstance().Scalar(VelbeTix.Common.PagingHelper.CreateCountingSql(strSql.ToString())));
+            return db.GetInstance().DataTable(VelbeTix.Common.PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
         }
         #endregion
 

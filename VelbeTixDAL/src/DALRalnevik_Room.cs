@@ -75,10 +75,8 @@ namespace VelbeTix.DAL
             sf.Add("State", src.State, 50, SubFieldType.AdoString);
             sf.Add("Sort", src.Sort, 0, SubFieldType.AdoInt);
             st.Add(SubDbType.DbAdd, "Ralnevik_Room", sf);
-            bool blResult;
-            DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_RoomInfo>(src, "房间管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
-            blResult = db.GetInstance().ExecuteSql(st);
-            return blResult;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_RoomInfo>(src, "房间管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 插入多条记录
@@ -116,8 +114,7 @@ namespace VelbeTix.DAL
                     MaxID = MaxID + 1;
                 }
             }
-            bool blResult = db.GetInstance().ExecuteSql(st);
-            return blResult;
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 修改一条记录
@@ -142,10 +139,8 @@ namespace VelbeTix.DAL
             sf.Add("State", src.State, 50, SubFieldType.AdoString);
             sf.Add("Sort", src.Sort, 0, SubFieldType.AdoInt);
             st.Add(SubDbType.DbEdit, "Ralnevik_Room", sf, " ID=" + src.ID + " ");
-            bool blResult;
-            DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<Ralnevik_RoomInfo>(src, GetOfObject(src.ID), "房间管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
-            blResult = db.GetInstance().ExecuteSql(st);
-            return blResult;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<Ralnevik_RoomInfo>(src, GetOfObject(src.ID), "房间管理"), DALLogs.GetLogsUser(), DateTime.Now), ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         /// <summary>
         /// 删除一条或者多条记录
@@ -168,9 +163,8 @@ namespace VelbeTix.DAL
                 st.Add(SubDbType.DbCommand, strSql.ToString(), sf);
                 li.Add(new LogsInfo(CompareValue.GetCompareValue<Ralnevik_RoomInfo>(GetOfObject(m.ID), "房间管理")));
             }
-            DALLogs.WriteLog(li, 3, DALLogs.GetLogsUser(), DateTime.Now, ref st);
-            bool blResult = db.GetInstance().ExecuteSql(st);
-            return blResult;
+            DALLogs.WriteLog(li, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref st);
+            return db.GetInstance().ExecuteSql(st);
         }
         //状态(1=开启/0=关闭)
         public bool Status(List<Ralnevik_RoomInfo> src, string ColumnName, object ColumnValue)
@@ -210,16 +204,14 @@ namespace VelbeTix.DAL
             strSql = db.dbo(strSql);
             sf = new SubFields();
             sf.Add("ID", ID, 0, SubFieldType.AdoInt);
-            DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
         /// <summary>       
         /// 获取一个对象
         /// </summary>
         public Ralnevik_RoomInfo GetOfObject(int ID)
         {
-            Ralnevik_RoomInfo m = GetOfObject("ID", ID);
-            return m;
+            return GetOfObject("ID", ID);
         }
         /// <summary>       
         /// 获取一个对象
@@ -252,8 +244,7 @@ namespace VelbeTix.DAL
                 strSql.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
                 sf.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.AdoString);
             }
-            List<Ralnevik_RoomInfo> li = db.GetInstance().DataTableList<Ralnevik_RoomInfo>(strSql.ToString(), sf);
-            return li;
+            return db.GetInstance().DataTableList<Ralnevik_RoomInfo>(strSql.ToString(), sf);
         }
         public DataTable GetOfView(int ID)
         {
@@ -269,8 +260,7 @@ namespace VelbeTix.DAL
             strSql = db.dbo(strSql);
             sf = new SubFields();
             sf.Add("A_ID", ID, 0, SubFieldType.AdoInt);
-            DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sf);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sf);
         }
         /// <summary>
         /// 绑定编辑列表(带筛选功能)
@@ -281,10 +271,7 @@ namespace VelbeTix.DAL
             string IDOrder = gv.GetSort != "" ? ((gv.GetSort.Substring(0, gv.GetSort.IndexOf("_"))) + "." + (gv.GetSort.Substring(gv.GetSort.IndexOf("_") + 1))) : "";
             IDOrder = System.Text.RegularExpressions.Regex.Replace(gv.GetSort, "order by", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             if (!IsSortExpression(IDOrder)) IDOrder = "";
-            int pageSize = pager.PageSize;
-            int pageIndex = pager.PageIndex;
-            string strOrder = IDOrder;
-            DataTable dt = GetOfList(pageSize, pageIndex, strOrder, out recordCount, "A.Code", A_Code, "A.RoomTypeID", A_RoomTypeID, "A.Sort", A_Sort);
+            DataTable dt = GetOfList(pager.PageSize, pager.PageIndex, IDOrder, out recordCount, "A.Code", A_Code, "A.RoomTypeID", A_RoomTypeID, "A.Sort", A_Sort);
             pager.RecordCount = recordCount;
             gv.EmptyDataText = dt.Rows.Count <= 0 ? "很抱歉!暂时没有记录!" : "";
             gv.DataSource = dt;

@@ -46,13 +46,10 @@ namespace VelbeTix.DAL
             val.Add("UserName", src.UserName, 50, SubFieldType.String);
             val.Add("AddDate", src.AddDate, 8, SubFieldType.DateTime);
             subs.Add(SubDbType.Add, "Ralnevik_RoomConsume", val);
-            bool IsSuccess = false;
             // 写操作日志
-            LogsInfo log = new LogsInfo(0, VelbeTix.Common.SynLog.Insert, CompareValue.GetCompareValue<Ralnevik_RoomConsumeInfo>(src, "宾客消费"), DALLogs.GetLogsUser(), DateTime.Now);// 写操作日志
-            DALLogs.WriteLog(log, ref subs);
+            DALLogs.WriteLog(new LogsInfo(0, VelbeTix.Common.SynLog.Insert, CompareValue.GetCompareValue<Ralnevik_RoomConsumeInfo>(src, "宾客消费"), DALLogs.GetLogsUser(), DateTime.Now), ref subs);
 
-            IsSuccess = db.GetInstance().ExecuteSql(subs);
-            return IsSuccess;
+            return db.GetInstance().ExecuteSql(subs);
         }
         #endregion
         #region 新增
@@ -81,8 +78,7 @@ namespace VelbeTix.DAL
                 subs.Add(SubDbType.Add, "Ralnevik_RoomConsume", val);
                 id += 1;
             }
-            bool IsSuccess = db.GetInstance().ExecuteSql(subs);
-            return IsSuccess;
+            return db.GetInstance().ExecuteSql(subs);
         }
         #endregion
         #region 修改
@@ -103,13 +99,10 @@ namespace VelbeTix.DAL
             val.Add("UserName", src.UserName, 50, SubFieldType.String);
             val.Add("AddDate", src.AddDate, 8, SubFieldType.DateTime);
             subs.Add(SubDbType.Edit, "Ralnevik_RoomConsume", val, " ID=" + src.ID + " ");
-            bool IsSuccess = false;
               // 写操作日志
-              LogsInfo log = new LogsInfo(0, VelbeTix.Common.SynLog.Update, CompareValue.GetCompareValue<Ralnevik_RoomConsumeInfo>(src, GetOfObject(src.ID), "宾客消费"), DALLogs.GetLogsUser(), DateTime.Now); // 写操作日志
-            DALLogs.WriteLog(log, ref subs);
+            DALLogs.WriteLog(new LogsInfo(0, VelbeTix.Common.SynLog.Update, CompareValue.GetCompareValue<Ralnevik_RoomConsumeInfo>(src, GetOfObject(src.ID), "宾客消费"), DALLogs.GetLogsUser(), DateTime.Now), ref subs);
 
-              IsSuccess = db.GetInstance().ExecuteSql(subs);
-            return IsSuccess;
+              return db.GetInstance().ExecuteSql(subs);
         }
         #endregion
         #region 删除
@@ -122,13 +115,10 @@ namespace VelbeTix.DAL
             SubFields val = null;
             StringBuilder str = null;
             List<string[]> attachlist = new List<string[]>();
-            bool IsSuccess = false;
-          
             // 写操作日志
             List<LogsInfo> logs = new List<LogsInfo>();
             foreach (var item in src)
             {
-                IsSuccess = false;
                 str = new StringBuilder();
                 str.Append(" Delete From Ralnevik_RoomConsume ");
                 str.Append(" Where ");
@@ -137,13 +127,10 @@ namespace VelbeTix.DAL
                 val = new SubFields();
                 val.Add("ID", item.ID, 0, SubFieldType.Int);
                 subs.Add(SubDbType.Sql, str.ToString(), val);
-                IsSuccess = false;
                 logs.Add(new LogsInfo(CompareValue.GetCompareValue<Ralnevik_RoomConsumeInfo>(GetOfObject(item.ID), "宾客消费")));
             }
-            IsSuccess = false;
             DALLogs.WriteLog(logs, VelbeTix.Common.SynLog.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref subs);
-            IsSuccess = db.GetInstance().ExecuteSql(subs);
-            return IsSuccess;
+            return db.GetInstance().ExecuteSql(subs);
         }
         #endregion
 
@@ -164,8 +151,7 @@ namespace VelbeTix.DAL
             str = db.dbo(str);
             val = new SubFields();
             val.Add("ID", ID, 0, SubFieldType.Int);
-            DataTable dt = db.GetInstance().DataTable(str.ToString(), val);
-            return dt;
+            return db.GetInstance().DataTable(str.ToString(), val);
         }
         #endregion
 
@@ -212,8 +198,7 @@ namespace VelbeTix.DAL
                 str.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
                 val.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.String);
             }
-            List<Ralnevik_RoomConsumeInfo> li = db.GetInstance().DataTableList<Ralnevik_RoomConsumeInfo>(str.ToString(), val);
-            return li;
+            return db.GetInstance().DataTableList<Ralnevik_RoomConsumeInfo>(str.ToString(), val);
         }
         #endregion
         #region 查询视图
@@ -235,8 +220,7 @@ namespace VelbeTix.DAL
             str = db.dbo(str);
             val = new SubFields();
             val.Add("A_ID", ID, 0, SubFieldType.Int);
-            DataTable dt = db.GetInstance().DataTable(str.ToString(), val);
-            return dt;
+            return db.GetInstance().DataTable(str.ToString(), val);
         }
         #endregion
         #region 分页查询
@@ -251,10 +235,7 @@ namespace VelbeTix.DAL
             string filedOrder = (gv.GetSort != "") ? gv.GetSort.Substring(0, gv.GetSort.IndexOf("_")) + "." + gv.GetSort.Substring(gv.GetSort.IndexOf("_") + 1) : "";
             filedOrder = System.Text.RegularExpressions.Regex.Replace(gv.GetSort, "order by", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             filedOrder = SortExpression(filedOrder);
-            int pageSize = pager.PageSize;
-            int pageIndex = pager.PageIndex;
-            string filedOrder_param = filedOrder;
-            DataTable dt = GetOfList(pageSize, pageIndex, filedOrder_param, out recordCount,"A.Name", A_Name,"A.UserName", A_UserName,"A.AddDate", new DateTime[] { A_AddDate_T1, A_AddDate_T2 },"B.AccountNumber", B_AccountNumber,"B.RoomCode", B_RoomCode,"B.GuestName", B_GuestName);
+            DataTable dt = GetOfList(pager.PageSize, pager.PageIndex, filedOrder, out recordCount,"A.Name", A_Name,"A.UserName", A_UserName,"A.AddDate", new DateTime[] { A_AddDate_T1, A_AddDate_T2 },"B.AccountNumber", B_AccountNumber,"B.RoomCode", B_RoomCode,"B.GuestName", B_GuestName);
             pager.RecordCount = recordCount;
             gv.EmptyDataText = (dt.Rows.Count <= 0) ? "很抱歉!暂时没有记录!" : "";
             gv.DataSource = dt;

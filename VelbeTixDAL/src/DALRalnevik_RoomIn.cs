@@ -167,9 +167,8 @@ namespace VelbeTix.DAL
 			
 			DALRalnevik_ChangeUser.Open(ref myST, 1, 0, src.Deposit, 0, src.Deposit, 0, 0);
 			
-			DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_RoomInInfo>(src,"住宿管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_RoomInInfo>(src,"住宿管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 		
 		/// <summary>
@@ -226,9 +225,8 @@ namespace VelbeTix.DAL
 			strSqlPar.Add("AddDate",src.AddDate,8,SubFieldType.DateTime);
 			myST.Add(SubDbType.Update, @"Ralnevik_RoomIn",strSqlPar, " ID=" +src.ID+" ");
 			
-			DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<Ralnevik_RoomInInfo>(src,GetOfObject(src.ID),"住宿管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<Ralnevik_RoomInInfo>(src,GetOfObject(src.ID),"住宿管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 
 		/// <summary>
@@ -281,8 +279,7 @@ namespace VelbeTix.DAL
 				}
 				i++;
 			}
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			return db.GetInstance().ExecuteSql(myST);
 		}
 		/// <summary>
 		/// 删除一条数据
@@ -305,9 +302,8 @@ namespace VelbeTix.DAL
 				myST.Add(SubDbType.NonQuery, strSql.ToString(), strSqlPar, "");
 				lsLogs.Add(new LogsInfo(CompareValue.GetCompareValue<Ralnevik_RoomInInfo>(GetOfObject(li.ID),"住宿管理")));
 			}
-			DALLogs.WriteLog(lsLogs, 3, DALLogs.GetLogsUser(), DateTime.Now, ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(lsLogs, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 		
 		/// <summary>
@@ -357,8 +353,7 @@ namespace VelbeTix.DAL
 			strSql = db.dbo(strSql);
 			strSqlPar = new SubFields();
 			strSqlPar.Add("ID",ID,0,SubFieldType.Int);
-			DataTable dt = db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
-			return dt;
+			return db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
 		}			
 		
 		/// <summary>
@@ -366,8 +361,7 @@ namespace VelbeTix.DAL
 		/// </summary>
 		public Ralnevik_RoomInInfo GetOfObject(int ID)
 		{
-			Ralnevik_RoomInInfo li = GetOfObject(new object[]{"ID",ID});
-			return li;
+			return GetOfObject(new object[]{"ID",ID});
 		}
 
 		/// <summary>
@@ -405,8 +399,7 @@ namespace VelbeTix.DAL
 					strSql.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
 					strSqlPar.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.varchar);
 				}
-				List<Ralnevik_RoomInInfo> li = db.GetInstance().DataTableList<Ralnevik_RoomInInfo>(strSql.ToString(), strSqlPar);
-				return li;
+				return db.GetInstance().DataTableList<Ralnevik_RoomInInfo>(strSql.ToString(), strSqlPar);
 			}
 		}		
 		
@@ -426,8 +419,7 @@ namespace VelbeTix.DAL
 			strSql = db.dbo(strSql);
 			strSqlPar = new SubFields();
 			strSqlPar.Add("A_ID",ID,0,SubFieldType.Int);
-			DataTable dt = db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
-			return dt;
+			return db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
 		}		
 		
 		/// <summary>
@@ -467,11 +459,11 @@ namespace VelbeTix.DAL
 		public DataTable GetOfList(int pageSize, int pageIndex, string filedOrder, out int recordCount, params object[] fieldQuery)
 		{
 			string fieldKey = "A.ID";
-			string tableWhere = db.dbo("Ralnevik_RoomIn A");
+			string table = db.dbo("Ralnevik_RoomIn A");
 			StringBuilder tableField = new StringBuilder();
 			tableField.Append(" A.ID As A_ID,A.AccountNumber As A_AccountNumber,A.RoomCode As A_RoomCode,A.RoomType As A_RoomType,A.RoomPrice As A_RoomPrice,A.InDay As A_InDay,A.Deposit As A_Deposit,A.IsHour As A_IsHour,A.DiscountPercentage As A_DiscountPercentage,A.Price As A_Price,A.InNumber As A_InNumber,A.PayType As A_PayType,A.GuestType As A_GuestType,A.GuestName As A_GuestName,A.IDCardNo As A_IDCardNo,A.Tel As A_Tel ");
 			StringBuilder conditionWhere = new StringBuilder();
-			return db.GetOfList(fieldKey,tableField, tableWhere, conditionWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
+			return db.GetOfList(fieldKey,tableField, table, conditionWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
 		}		
 
 		/// <summary>

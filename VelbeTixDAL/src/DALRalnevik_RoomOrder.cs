@@ -21,9 +21,8 @@ namespace VelbeTix.DAL
 		{
 			SubTables myST = new SubTables();
 			Insert(src, ref myST);
-			DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 
 		/// <summary>
@@ -36,9 +35,8 @@ namespace VelbeTix.DAL
 			SubFields roomPar = new SubFields();
 			roomPar.Add("Code",src.RoomCode,0,SubFieldType.varchar);
 			myST.Add(SubDbType.NonQuery, "update Ralnevik_Room set State='预订房' where Code=@Code And State='空房'", roomPar, "");
-			DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 
 		private void Insert(Ralnevik_RoomOrderInfo src, ref SubTables myST)
@@ -77,9 +75,8 @@ namespace VelbeTix.DAL
 			strSqlPar.Add("UserName",src.UserName,50,SubFieldType.varchar);
 			strSqlPar.Add("AddDate",src.AddDate,8,SubFieldType.DateTime);
 			myST.Add(SubDbType.Update, @"Ralnevik_RoomOrder",strSqlPar, " ID=" +src.ID+" ");
-			DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,GetOfObject(src.ID),"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(src,GetOfObject(src.ID),"预订管理"), DALLogs.GetLogsUser(), DateTime.Now), ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 
 		/// <summary>
@@ -103,9 +100,8 @@ namespace VelbeTix.DAL
 				myST.Add(SubDbType.NonQuery, strSql.ToString(), strSqlPar, "");
 				lsLogs.Add(new LogsInfo(CompareValue.GetCompareValue<Ralnevik_RoomOrderInfo>(GetOfObject(li.ID),"预订管理")));
 			}
-			DALLogs.WriteLog(lsLogs, 3, DALLogs.GetLogsUser(), DateTime.Now, ref myST);
-			bool boo = db.GetInstance().ExecuteSql(myST);
-			return boo;
+			DALLogs.WriteLog(lsLogs, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref myST);
+			return db.GetInstance().ExecuteSql(myST);
 		}
 
 		/// <summary>
@@ -144,8 +140,7 @@ namespace VelbeTix.DAL
 		/// </summary>
 		public Ralnevik_RoomOrderInfo GetOfObject(int ID)
 		{
-			Ralnevik_RoomOrderInfo li = GetOfObject(new object[]{"ID",ID});
-			return li;
+			return GetOfObject(new object[]{"ID",ID});
 		}
 
 		/// <summary>
@@ -183,8 +178,7 @@ namespace VelbeTix.DAL
 					strSql.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
 					strSqlPar.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.varchar);
 				}
-				List<Ralnevik_RoomOrderInfo> li = db.GetInstance().DataTableList<Ralnevik_RoomOrderInfo>(strSql.ToString(), strSqlPar);
-				return li;
+				return db.GetInstance().DataTableList<Ralnevik_RoomOrderInfo>(strSql.ToString(), strSqlPar);
 			}
 		}
 
@@ -204,8 +198,7 @@ namespace VelbeTix.DAL
 			strSql = db.dbo(strSql);
 			strSqlPar = new SubFields();
 			strSqlPar.Add("A_ID",ID,0,SubFieldType.Int);
-			DataTable dt = db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
-			return dt;
+			return db.GetInstance().DataTable(strSql.ToString(), strSqlPar);
 		}
 
 		/// <summary>
@@ -228,11 +221,11 @@ namespace VelbeTix.DAL
 		public DataTable GetOfList(int pageSize, int pageIndex, string filedOrder, out int recordCount, params object[] fieldQuery)
 		{
 			string fieldKey = "A.ID";
-			string tableWhere = db.dbo("Ralnevik_RoomOrder A");
+			string table = db.dbo("Ralnevik_RoomOrder A");
 			StringBuilder tableField = new StringBuilder();
 			tableField.Append(" A.ID As A_ID,A.RoomCode As A_RoomCode,A.RoomType As A_RoomType,A.Name As A_Name,A.Tel As A_Tel,A.InTime As A_InTime,A.LeaveTime As A_LeaveTime,A.SaveTime As A_SaveTime,A.State As A_State,A.UserName As A_UserName,A.AddDate As A_AddDate ");
 			StringBuilder conditionWhere = new StringBuilder();
-			return db.GetOfList(fieldKey,tableField, tableWhere, conditionWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
+			return db.GetOfList(fieldKey,tableField, table, conditionWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
 		}
 
 		/// <summary>

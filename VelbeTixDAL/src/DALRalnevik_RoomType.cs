@@ -36,7 +36,7 @@ namespace VelbeTix.DAL
 
             _subField=new SubFields();
             _subField.Add("Name",Name,50,SubFieldType.Varchar);
-            int Num=Convert.ToInt32(db.GetInstance(0).Scalar(_sqlText.ToString(),_subField));
+            int Num=Convert.ToInt32(db.GetInstance(DbName.DbCode).Scalar(_sqlText.ToString(),_subField));
             return (Num>0);
         }
 
@@ -60,7 +60,7 @@ namespace VelbeTix.DAL
             _subField = new SubFields();
             _subField.Add("ID", ID, 0, SubFieldType.Int);
             _subField.Add("Name",Name,50,SubFieldType.Varchar);
-            int Num = Convert.ToInt32(db.GetInstance(0).Scalar(_sqlText.ToString(), _subField));
+            int Num = Convert.ToInt32(db.GetInstance(DbName.DbCode).Scalar(_sqlText.ToString(), _subField));
             return (Num > 0);
         }
 
@@ -83,7 +83,7 @@ namespace VelbeTix.DAL
             SubTables _subTables = new SubTables();
             SubFields _subField = null;
             _subField=new SubFields();
-            src.ID = db.GetInstance(0).GetMaxID("ID", db.dbo("Ralnevik_RoomType")) + 1;
+            src.ID = db.GetInstance(DbName.DbCode).GetMaxID("ID", db.dbo("Ralnevik_RoomType")) + 1;
             _subField.Add("ID",src.ID,0,SubFieldType.Int);
             _subField.Add("Name",src.Name,50,SubFieldType.Varchar);
             _subField.Add("Price",src.Price,0,SubFieldType.Decimal);
@@ -93,9 +93,8 @@ namespace VelbeTix.DAL
             _subField.Add("Sort",src.Sort<=0?src.ID:src.Sort,0,SubFieldType.Int);
             _subTables.Add(SubDbType.Insert, "Ralnevik_RoomType", _subField,"");
 
-            DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<Ralnevik_RoomTypeInfo>(src, "房间类型"), DALLogs.GetLogsUser(), DateTime.Now), ref _subTables);
-            bool isbool=db.GetInstance(0).ExecuteSql(_subTables);
-            return isbool;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<Ralnevik_RoomTypeInfo>(src, "房间类型"), DALLogs.GetLogsUser(), DateTime.Now), ref _subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(_subTables);
         }
 
         /// <summary>
@@ -121,9 +120,8 @@ namespace VelbeTix.DAL
             _subField.Add("Sort",src.Sort<=0?src.ID:src.Sort,0,SubFieldType.Int);
             _subTables.Add(SubDbType.Update, "Ralnevik_RoomType", _subField," ID=" + src.ID + " ");
 
-            DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<Ralnevik_RoomTypeInfo>(src, this.GetOfObject(src.ID), "房间类型"), DALLogs.GetLogsUser(), DateTime.Now), ref _subTables);
-            bool isbool=db.GetInstance(0).ExecuteSql(_subTables);
-            return isbool;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<Ralnevik_RoomTypeInfo>(src, this.GetOfObject(src.ID), "房间类型"), DALLogs.GetLogsUser(), DateTime.Now), ref _subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(_subTables);
         }
 
         /// <summary>
@@ -161,15 +159,14 @@ namespace VelbeTix.DAL
                 _sqlText=db.dbo(_sqlText);
                 _subField=new SubFields();
                 _subField.Add("RoomTypeID",item.ID,50,SubFieldType.Varchar);
-                rowCount=Convert.ToInt32(db.GetInstance(0).Scalar(_sqlText.ToString(),_subField));
+                rowCount=Convert.ToInt32(db.GetInstance(DbName.DbCode).Scalar(_sqlText.ToString(),_subField));
                 if ( rowCount >0 ) {
                     Utils.Utils.Alert("很抱歉！当前操作的记录与【房间管理】存在关联数据！删除操作被撤消！");
                     return false;
                 }
             }
-            DALLogs.WriteLog(logslist, 3, DALLogs.GetLogsUser(), DateTime.Now, ref _subTables);
-            bool isbool=db.GetInstance(0).ExecuteSql(_subTables);
-            return isbool;
+            DALLogs.WriteLog(logslist, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref _subTables);
+            return db.GetInstance(DbName.DbCode).ExecuteSql(_subTables);
         }
 
         /// <summary>
@@ -189,7 +186,7 @@ namespace VelbeTix.DAL
                 List<string> list = new List<string>();
                 list.Add(_sqlText1);
                 list.Add(_sqlText2);
-                return db.GetInstance(0).ExecuteSql(list);
+                return db.GetInstance(DbName.DbCode).ExecuteSql(list);
             }
             return false;
         }
@@ -215,8 +212,7 @@ namespace VelbeTix.DAL
             _sqlText=db.dbo(_sqlText);
             _subField=new SubFields();
             _subField.Add("ID",ID,0,SubFieldType.Int);
-            DataTable dt = db.GetInstance(0).DataTable(_sqlText.ToString(),_subField);
-            return dt;
+            return db.GetInstance(DbName.DbCode).DataTable(_sqlText.ToString(),_subField);
         }
 
         /// <summary>
@@ -226,8 +222,7 @@ namespace VelbeTix.DAL
         /// <returns>实体类</returns>
         public Ralnevik_RoomTypeInfo GetOfObject(int ID)
         {
-            Ralnevik_RoomTypeInfo item = this.GetOfObject(new object[] { "ID", ID });
-            return item;
+            return this.GetOfObject(new object[] { "ID", ID });
         }
 
         /// <summary>
@@ -266,8 +261,7 @@ namespace VelbeTix.DAL
                 _sqlText.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
                 _subField.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.Varchar);
             }
-            List<Ralnevik_RoomTypeInfo> _objCollection = db.GetInstance(0).DataTableList<Ralnevik_RoomTypeInfo>(_sqlText.ToString(), _subField);
-            return _objCollection;
+            return db.GetInstance(DbName.DbCode).DataTableList<Ralnevik_RoomTypeInfo>(_sqlText.ToString(), _subField);
         }
 
         #endregion
@@ -292,8 +286,7 @@ namespace VelbeTix.DAL
             _sqlText=db.dbo(_sqlText);
             _subField=new SubFields();
             _subField.Add("A_ID",ID,0,SubFieldType.Int);
-            DataTable dt = db.GetInstance(0).DataTable(_sqlText.ToString(), _subField);
-            return dt;
+            return db.GetInstance(DbName.DbCode).DataTable(_sqlText.ToString(), _subField);
         }
 
         /// <summary>
@@ -336,13 +329,13 @@ namespace VelbeTix.DAL
         /// <returns>记录集datatable</returns>
         public DataTable GetOfList(int pageSize, int pageIndex,string filedOrder, out int recordCount, params object[] fieldQuery)
         {
-            string table,fileds;
-                   fileds="A.ID";
+            string table,fieldKey;
+                   fieldKey="A.ID";
                    table = db.dbo("Ralnevik_RoomType A");
             StringBuilder fieldView = new StringBuilder();
                           fieldView.Append(" A.ID As A_ID,A.Name As A_Name,A.Price As A_Price,A.HalfPrice As A_HalfPrice,A.HourPrice As A_HourPrice,A.BadNumber As A_BadNumber,A.Sort As A_Sort ");
-            StringBuilder strJoin = new StringBuilder();
-            return db.GetOfList(fileds, fieldView, table,strJoin, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
+            StringBuilder strWhere = new StringBuilder();
+            return db.GetOfList(fieldKey, fieldView, table,strWhere, pageSize, pageIndex, filedOrder, out recordCount, fieldQuery);
         }
 
         /// <summary>
@@ -367,7 +360,7 @@ namespace VelbeTix.DAL
                 strSql.Append(" where "+strWhere);
             }
             strSql.Append(" order by " + filedOrder);
-            return db.GetInstance(0).DataTable(strSql.ToString());
+            return db.GetInstance(DbName.DbCode).DataTable(strSql.ToString());
         }
 
         /// <summary>
@@ -382,8 +375,8 @@ namespace VelbeTix.DAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            recordCount = Convert.ToInt32(db.GetInstance(0).Scalar(PagingHelper.CreateCountingSql(strSql.ToString())));
-            return db.GetInstance(0).DataTable(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
+            recordCount = Convert.ToInt32(db.GetInstance(DbName.DbCode).Scalar(PagingHelper.CreateCountingSql(strSql.ToString())));
+            return db.GetInstance(DbName.DbCode).DataTable(PagingHelper.CreatePagingSql(recordCount, pageSize, pageIndex, strSql.ToString(), filedOrder));
         }
 
         #endregion
@@ -403,7 +396,7 @@ namespace VelbeTix.DAL
             _sqlText.Append(" From Ralnevik_RoomType A ");
             _sqlText = db.dbo(_sqlText);
 
-            DataTable dt = db.GetInstance(0).DataTable(_sqlText.ToString());
+            DataTable dt = db.GetInstance(DbName.DbCode).DataTable(_sqlText.ToString());
             ListItem listItem = new ListItem();
             try
             {

@@ -33,10 +33,8 @@ public class DALRalnevik_billingConfig
         fields.Add("IsHourChangeTofullDayDiscount", src.IsHourChangeTofullDayDiscount, 1, SubFieldType.SByte);
         fields.Add("IsHourCycle", src.IsHourCycle, 1, SubFieldType.SByte);
 		tables.Add(SubDbType.Insert, "Ralnevik_billingConfig", fields, "");
-		bool result = false;
-        DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue(src, "计费设置"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
-		result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue(src, "计费设置"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public bool Update(Ralnevik_billingConfigInfo src)
@@ -61,10 +59,8 @@ public class DALRalnevik_billingConfig
         fields.Add("IsHourChangeTofullDayDiscount", src.IsHourChangeTofullDayDiscount, 1, SubFieldType.SByte);
         fields.Add("IsHourCycle", src.IsHourCycle, 1, SubFieldType.SByte);
 		tables.Add(SubDbType.Update, "Ralnevik_billingConfig", fields, " ID=" + src.ID + " ");
-		bool result = false;
-        DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue(src, GetOfObject(src.ID), "计费设置"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
-		result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue(src, GetOfObject(src.ID), "计费设置"), DALLogs.GetLogsUser(), System.DateTime.Now), ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public bool Delete(List<Ralnevik_billingConfigInfo> src)
@@ -85,9 +81,8 @@ public class DALRalnevik_billingConfig
             tables.Add(SubDbType.Delete, strSql.ToString(), fields, "");
             logsColl.Add(new LogsInfo(CompareValue.GetCompareValue(GetOfObject(item.ID), "计费设置")));
         }
-        DALLogs.WriteLog(logsColl, 3, DALLogs.GetLogsUser(), System.DateTime.Now, ref tables);
-		bool result = db.GetInstance().ExecuteSql(tables);
-		return result;
+        DALLogs.WriteLog(logsColl, (int)LogsMode.Delete, DALLogs.GetLogsUser(), System.DateTime.Now, ref tables);
+		return db.GetInstance().ExecuteSql(tables);
 	}
 	
 	public DataTable GetOfUpdate(int ID)
@@ -103,14 +98,12 @@ public class DALRalnevik_billingConfig
         strSql = db.dbo(strSql);
         fields = new SubFields();
         fields.Add("ID", ID, 0, SubFieldType.Int);
-        DataTable result = db.GetInstance().DataTable(strSql.ToString(), fields);
-        return result;
+        return db.GetInstance().DataTable(strSql.ToString(), fields);
 	}
 	
 	public Ralnevik_billingConfigInfo GetOfObject(int ID)
     {
-        Ralnevik_billingConfigInfo result = GetOfObject("ID", ID);
-        return result;
+        return GetOfObject("ID", ID);
 	}
 	
 	public Ralnevik_billingConfigInfo GetOfObject(params object[] Column)
@@ -134,11 +127,10 @@ public class DALRalnevik_billingConfig
         fields = new SubFields();
         for (int i = 0; i < Column.Length; i = i + 2)
         {
-            strSql.AppendFormat(" And {0}=@{0} ", (object)Column[i].ToString());
-            fields.Add(Column[i].ToString(), (object)Column[i + 1].ToString(), 0, SubFieldType.varChar);
+            strSql.AppendFormat(" And {0}=@{0} ", Column[i].ToString());
+            fields.Add(Column[i].ToString(), Column[i + 1].ToString(), 0, SubFieldType.varChar);
         }
-		List<Ralnevik_billingConfigInfo> result = db.GetInstance().DataTableList<Ralnevik_billingConfigInfo>(strSql.ToString(), fields);
-		return result;
+		return db.GetInstance().DataTableList<Ralnevik_billingConfigInfo>(strSql.ToString(), fields);
 	}
 	
 	public DataTable GetOfView(int ID)
@@ -154,8 +146,7 @@ public class DALRalnevik_billingConfig
         strSql = db.dbo(strSql);
         fields = new SubFields();
         fields.Add("A_ID", ID, 0, SubFieldType.Int);
-        DataTable result = db.GetInstance().DataTable(strSql.ToString(), fields);
-        return result;
+        return db.GetInstance().DataTable(strSql.ToString(), fields);
 	}
 }
 }

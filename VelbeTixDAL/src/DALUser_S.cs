@@ -113,9 +113,8 @@ namespace VelbeTix.DAL
 				dbSF.Add("UserGroupId_S" , src.UserGroupId_S , 0 , SubFieldType.Int);
 				dbSF.Add("UserAddDate_S" , src.UserAddDate_S , 8 , SubFieldType.DateTime);
 		     dbST.Add(SubDbType.Update,strSql.ToString(),dbSF,"");
-            DALLogs.WriteLog(new LogsInfo(0, 1, CompareValue.GetCompareValue<User_SInfo>(src, "用户管理"), DALLogs.GetLogsUser(), DateTime.Now), ref dbST);
-            bool result = db.GetInstance().ExecuteSql(dbST);
-            return result;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add, CompareValue.GetCompareValue<User_SInfo>(src, "用户管理"), DALLogs.GetLogsUser(), DateTime.Now), ref dbST);
+            return db.GetInstance().ExecuteSql(dbST);
 		}
 		/// <summary>
 		/// 修改一条记录
@@ -156,9 +155,8 @@ namespace VelbeTix.DAL
 				dbSF.Add("UserAddDate_S" , src.UserAddDate_S , 8 , SubFieldType.DateTime);
 				dbSF.Add("UserId_S" , src.UserId_S , 0 , SubFieldType.Int);
 		     dbST.Add(SubDbType.Update,strSql.ToString(),dbSF,"");
-            DALLogs.WriteLog(new LogsInfo(0, 2, CompareValue.GetCompareValue<User_SInfo>(src, GetOfObject(src.UserId_S), "用户管理"), DALLogs.GetLogsUser(), DateTime.Now), ref dbST);
-            bool result = db.GetInstance().ExecuteSql(dbST);
-            return result;
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update, CompareValue.GetCompareValue<User_SInfo>(src, GetOfObject(src.UserId_S), "用户管理"), DALLogs.GetLogsUser(), DateTime.Now), ref dbST);
+            return db.GetInstance().ExecuteSql(dbST);
 		}
 		/// <summary>
 		/// 删除一条记录
@@ -190,9 +188,8 @@ namespace VelbeTix.DAL
 			    dbST.Add(SubDbType.Update,strSql.ToString(),dbSF,"");
                 logsInfo.Add(new LogsInfo(CompareValue.GetCompareValue<User_SInfo>(GetOfObject(info.UserId_S), "用户管理")));
 			}
-            DALLogs.WriteLog(logsInfo, 3, DALLogs.GetLogsUser(), DateTime.Now, ref dbST);
-            bool result = db.GetInstance().ExecuteSql(dbST);
-            return result;
+            DALLogs.WriteLog(logsInfo, (int)LogsMode.Delete, DALLogs.GetLogsUser(), DateTime.Now, ref dbST);
+            return db.GetInstance().ExecuteSql(dbST);
 		}
 		/// <summary>
 		/// 更新部分状态
@@ -240,8 +237,7 @@ namespace VelbeTix.DAL
 			strSql.Append(" UserId_S=@UserId_S ");
 			dbSF = new SubFields();
 			dbSF.Add("UserId_S" , UserId_S , 0 , SubFieldType.Int);
-			var ds = db.GetInstance().DataTable(strSql.ToString(), dbSF);
-            return ds;
+			return db.GetInstance().DataTable(strSql.ToString(), dbSF);
 		}
 		/// <summary>
 		/// 获取单个数据集
@@ -258,8 +254,7 @@ namespace VelbeTix.DAL
 			strSql.Append(" UserId_S=@UserId_S ");
 			dbSF = new SubFields();
 			dbSF.Add("UserId_S" , UserId_S , 0 , SubFieldType.Int);
-			var info = db.GetInstance().DataTableObject<User_SInfo>(strSql.ToString(), dbSF);
-            return info;
+			return db.GetInstance().DataTableObject<User_SInfo>(strSql.ToString(), dbSF);
 		}
         /// <summary>
 		/// 获取多个数据集
@@ -285,8 +280,7 @@ namespace VelbeTix.DAL
             {
 			    dbSF.Add(ColumnName, ColumnValue, 0, SubFieldType.VarChar);
             }
-			var list = db.GetInstance().DataTableList<User_SInfo>(strSql.ToString(), dbSF);
-            return list;
+			return db.GetInstance().DataTableList<User_SInfo>(strSql.ToString(), dbSF);
         }
 		/// <summary>
 		/// 获取单个数据集
@@ -304,8 +298,7 @@ namespace VelbeTix.DAL
 			strSql.Append(" A.UserId_S=@A_UserId_S ");
 			dbSF = new SubFields();
 			dbSF.Add("A_UserId_S" , UserId_S , 0 , SubFieldType.Int);
-			var ds = db.GetInstance().DataTable(strSql.ToString(), dbSF);
-            return ds;
+			return db.GetInstance().DataTable(strSql.ToString(), dbSF);
 		}
 		/// <summary>
 		/// 获取多个数据集绑定在表格

@@ -87,7 +87,7 @@ sfds.Add("FileAddDate",src.FileAddDate,8, SubFieldType.Datetime);
 
             // The log entry goes into the same batch ts as the insert, so both are sent by the
             // single ExecuteSql below.
-            DALLogs.WriteLog(new LogsInfo(0, 1,
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Add,
              CompareValue.GetCompareValue<Web_File_RecycleInfo>(src, "文件回收管理"),
              DALLogs.GetLogsUser(), DateTime.Now), ref ts);
 
@@ -120,7 +120,7 @@ sfds.Add("FileId",src.FileId,0, SubFieldType.Int);
             // GetOfObject reads the stored row while the update is still only queued, so the log
             // compares the new values with the old ones. Moving it after ExecuteSql would compare
             // the row with itself.
-            DALLogs.WriteLog(new LogsInfo(0, 2,
+            DALLogs.WriteLog(new LogsInfo(0, (int)LogsMode.Update,
              CompareValue.GetCompareValue<Web_File_RecycleInfo>(src, GetOfObject(src.FileId),"文件回收管理"),
              DALLogs.GetLogsUser(), DateTime.Now), ref ts);
 
@@ -152,10 +152,10 @@ sfds.Add("FileId",src.FileId,0, SubFieldType.Int);
 
                 // An id with no stored row adds no paths, but its delete statement and log entry
                 // are still queued.
-                Web_File_RecycleInfo m = GetOfObject(Convert.ToInt32(info.FileId));
+                Web_File_RecycleInfo m = GetOfObject(info.FileId);
                 if (m != null)
                 {
-                    string[] temp = m.FilePath.ToString().Split('|');
+                    string[] temp = m.FilePath.Split('|');
                     if (temp != null)
                         arr.Add(temp);
                 }
@@ -168,7 +168,7 @@ sfds.Add("FileId",src.FileId,0, SubFieldType.Int);
 
             // All per-row log entries are queued on ts, so the deletes and their logs go in the
             // same ExecuteSql call.
-            DALLogs.WriteLog(logs, 3,
+            DALLogs.WriteLog(logs, (int)LogsMode.Delete,
             DALLogs.GetLogsUser(), DateTime.Now, ref ts);
 
             //删除物理文件
@@ -221,8 +221,7 @@ strSql.Append(" FileId=@FileId ");
 			sfds = new SubFields();
 			sfds.Add("FileId", FileId, 0, SubFieldType.Int);
 
-			DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sfds);
-			return dt;
+			return db.GetInstance().DataTable(strSql.ToString(), sfds);
 		}
 		#endregion
 
@@ -242,8 +241,7 @@ strSql.Append(" FileId=@FileId ");
 			sfds = new SubFields();
 			sfds.Add("FileId", FileId, 0, SubFieldType.Int);
 
-			Web_File_RecycleInfo m = db.GetInstance().DataTableObject<Web_File_RecycleInfo>(strSql.ToString(), sfds);
-			return m;
+			return db.GetInstance().DataTableObject<Web_File_RecycleInfo>(strSql.ToString(), sfds);
 		}
         #endregion
 
@@ -281,8 +279,7 @@ strSql.Append(" FileId=@FileId ");
                 sfds.Add(ColumnName, ColumnValue, 0, SubFieldType.Varchar);
             }
 
-            List<Web_File_RecycleInfo> list = db.GetInstance().DataTableList<Web_File_RecycleInfo>(strSql.ToString(), sfds);
-            return list;
+            return db.GetInstance().DataTableList<Web_File_RecycleInfo>(strSql.ToString(), sfds);
         }
         #endregion
 
@@ -306,8 +303,7 @@ strSql.Append(" FileId=@FileId ");
             sfds = new SubFields();
             sfds.Add("A_FileId", FileId, 0, SubFieldType.Int);
 
-            DataTable dt = db.GetInstance().DataTable(strSql.ToString(), sfds);
-            return dt;
+            return db.GetInstance().DataTable(strSql.ToString(), sfds);
         }
         #endregion
 

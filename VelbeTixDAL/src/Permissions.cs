@@ -31,8 +31,7 @@ namespace VelbeTix.DAL
 
         private static System.Web.UI.Page Page()
         {
-            System.Web.UI.Page P = (System.Web.UI.Page)HttpContext.Current.Handler;
-            return P;
+            return (System.Web.UI.Page)HttpContext.Current.Handler;
         }
         #region 权限管理用树状图
         /// <summary>
@@ -53,7 +52,7 @@ namespace VelbeTix.DAL
                 Group.Columns.Add("PerId", Type.GetType("System.Int32"));
                 SubFields gsf = new SubFields();
                 gsf.Add("POfGroupId", GroupId, 50, SubFieldType.String);
-                DataTable gtable = db.GetInstance(0).DataTable("Select Top 1 POfBasic from PermissionsOfGroupR2 where POfGroupId=@POfGroupId", gsf);
+                DataTable gtable = db.GetInstance(DbName.DbCode).DataTable("Select Top 1 POfBasic from PermissionsOfGroupR2 where POfGroupId=@POfGroupId", gsf);
                 if (gtable.Rows.Count > 0)
                 {
                     string[] array = gtable.Rows[0]["POfBasic"].ToString().Split(',');
@@ -77,7 +76,7 @@ namespace VelbeTix.DAL
 
                 SubFields usf = new SubFields();
                 usf.Add("POfUserId", UserId, 50, SubFieldType.String);
-                DataTable gtable1 = db.GetInstance(0).DataTable("Select Top 1 POfBasic from PermissionsOfUserR2 where POfUserId=@POfUserId", usf);
+                DataTable gtable1 = db.GetInstance(DbName.DbCode).DataTable("Select Top 1 POfBasic from PermissionsOfUserR2 where POfUserId=@POfUserId", usf);
                 if (gtable1.Rows.Count > 0)
                 {
                     string[] array1 = gtable1.Rows[0]["POfBasic"].ToString().Split(',');
@@ -99,7 +98,7 @@ namespace VelbeTix.DAL
                 
                 SubFields asf = new SubFields();
                 asf.Add("POfUserId", UserId, 50, SubFieldType.String);
-                DataTable gtable2 = db.GetInstance(0).DataTable("Select Top 1 POfAdmin from PermissionsOfUserR2 where POfUserId=@POfUserId", asf);
+                DataTable gtable2 = db.GetInstance(DbName.DbCode).DataTable("Select Top 1 POfAdmin from PermissionsOfUserR2 where POfUserId=@POfUserId", asf);
                 if (gtable2.Rows.Count > 0)
                 {
                     string[] array = gtable2.Rows[0]["POfAdmin"].ToString().Split(',');
@@ -124,7 +123,7 @@ namespace VelbeTix.DAL
             Basic = new DataTable();
 
             string sql = "Select * from PermissionsOfBasic order by perSort asc";
-            Basic = db.GetInstance(0).DataTable(sql);
+            Basic = db.GetInstance(DbName.DbCode).DataTable(sql);
                 
             SubPermissions("0", sb, GroupId, UserId, IsAdmin);
 
@@ -191,10 +190,8 @@ namespace VelbeTix.DAL
                             fieldattr = f["PerName"].ToString();
                         }
 
-                        string fa = fieldattr;
-
                         sbl.AppendFormat("    <td width='80px' align='left' valign='top' style='padding:2px' ><input name='P' type='checkbox' id='P{1}' value='{1}' parentid='{2}' onclick='chk(this);'  {3} />&nbsp;<span>{0}</span></td>"
-                        ,fa + FieldPermissionsTreeview
+                        ,fieldattr + FieldPermissionsTreeview
                         ,f["PerId"].ToString()
                         ,f["PerParentId"].ToString()
                         ,IsShecked(f["PerId"].ToString(),GroupId,UserId));
@@ -365,7 +362,7 @@ namespace VelbeTix.DAL
                 treeview.CategoryPage = "PerPage";
                 treeview.CategoryPageSite = "PerPageSite";
                 treeview.CategoryTarget = "PerTarget";
-                treeview.DbName = db.GetInstance(0).DbName; 
+                treeview.DbName = db.GetInstance(DbName.DbCode).DbName; 
                 
                 List<string> list = new List<string>();
                 list.Add("delete from PermissionsOfUser where POfPerId=@PerId");
@@ -391,7 +388,7 @@ namespace VelbeTix.DAL
             bool IsCheck = false;
             sql = "select POfGroup from PermissionsOfUserG2 Where POfUserId="+POfUserId+"";
 
-            dr = db.GetInstance(0).DataRow(sql);//读取该级的子分类
+            dr = db.GetInstance(DbName.DbCode).DataRow(sql);//读取该级的子分类
             if (dr != null)
             {
                 string[] idss = dr[0].ToString().Split(',');
@@ -401,7 +398,7 @@ namespace VelbeTix.DAL
                     {
                         sql = "select POfBasic from PermissionsOfGroupR2 Where POfGroupId=" + id + "";
 
-                        DataRow dr1 = db.GetInstance(0).DataRow(sql);//读取该级的子分类
+                        DataRow dr1 = db.GetInstance(DbName.DbCode).DataRow(sql);//读取该级的子分类
                         if (dr1 != null) sb.Append(","+dr1[0].ToString() + ",");
                     }
                 }
@@ -411,7 +408,7 @@ namespace VelbeTix.DAL
             IsCheck = false;
             sql = "select POfBasic from PermissionsOfUserR2 Where POfUserId=" + POfUserId + "";
 
-            dr = db.GetInstance(0).DataRow(sql);//读取该级的子分类
+            dr = db.GetInstance(DbName.DbCode).DataRow(sql);//读取该级的子分类
             if (dr != null) sb.Append("," + dr[0].ToString() + ",");
             
             return Array(sb.ToString());
@@ -467,8 +464,7 @@ namespace VelbeTix.DAL
         public static string GetPageFullName()
         {
             Page PageControl = Page();
-            string PageFullName = PageControl.Request.FilePath.Substring(Page().Request.FilePath.LastIndexOf("/") + 1);            
-            return PageFullName;
+            return PageControl.Request.FilePath.Substring(Page().Request.FilePath.LastIndexOf("/") + 1);
         }
         /// <summary>
         /// 取当前页面名称加问号
@@ -514,7 +510,7 @@ namespace VelbeTix.DAL
                     SubFields sf = new SubFields();
                     sf.Add("PerPage", PageFullName, 50, SubFieldType.String);
 
-                    DataRow dr = db.GetInstance(0).DataRow(sb.ToString(), sf);
+                    DataRow dr = db.GetInstance(DbName.DbCode).DataRow(sb.ToString(), sf);
                     if (dr == null)
                     {
                         Page().Response.Write("抱歉!您的权限不能访问该页面，如果需要请联系管理员！");
@@ -567,7 +563,7 @@ namespace VelbeTix.DAL
                     SubFields sf = new SubFields();
                     sf.Add("PerPage", PageFullName, 50, SubFieldType.String);
 
-                    DataRow dr = db.GetInstance(0).DataRow(sb.ToString(), sf);
+                    DataRow dr = db.GetInstance(DbName.DbCode).DataRow(sb.ToString(), sf);
                     if (dr == null)
                     {
                         Page().Response.Write("抱歉!您的权限不能访问该页面，如果需要请联系管理员！"+HttpUtility.HtmlEncode(PageFullName));
@@ -597,7 +593,7 @@ namespace VelbeTix.DAL
             SubFields sf = new SubFields();
             sf.Add("PerParentId", PerId, 0, SubFieldType.Int);
 
-            DataTable dt = db.GetInstance(0).DataTable(sql, sf);
+            DataTable dt = db.GetInstance(DbName.DbCode).DataTable(sql, sf);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 if (dt.Rows[i]["PerControls"].ToString().Trim() != "")
@@ -630,7 +626,7 @@ namespace VelbeTix.DAL
             sb.Append(" Where ");
             sb.Append(" PerId In("+PerIds+") ");
             sb.Append(" And PerParentId="+PerParentId+"");
-            DataTable dt=db.GetInstance(0).DataTable(sb.ToString());
+            DataTable dt=db.GetInstance(DbName.DbCode).DataTable(sb.ToString());
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 if (dt.Rows[i]["PerControls"].ToString().Trim() != "")
@@ -672,7 +668,7 @@ namespace VelbeTix.DAL
             SubFields sf = new SubFields();
             sf.Add("PerPage", PageFullName, 50, SubFieldType.String);
 
-            DataRow dr = db.GetInstance(0).DataRow(sb.ToString(), sf);
+            DataRow dr = db.GetInstance(DbName.DbCode).DataRow(sb.ToString(), sf);
 
             int PerID = 0;
             if (dr == null)
@@ -686,7 +682,7 @@ namespace VelbeTix.DAL
                 sf = new SubFields();
                 sf.Add("PerPage", PageFullName, 50, SubFieldType.String);
 
-                dr = db.GetInstance(0).DataRow(sb.ToString(), sf);
+                dr = db.GetInstance(DbName.DbCode).DataRow(sb.ToString(), sf);
                 if (dr == null)
                 {
                     return false;
@@ -718,7 +714,7 @@ namespace VelbeTix.DAL
 
             sb.Append("select POfAdmin from PermissionsOfUserR2 Where POfUserId="+UserId+"");
             
-            DataRow dr1 = db.GetInstance(0).DataRow(sb.ToString());
+            DataRow dr1 = db.GetInstance(DbName.DbCode).DataRow(sb.ToString());
             if (dr1 != null)
             {
                 string s = dr1["POfAdmin"].ToString();
@@ -763,7 +759,7 @@ namespace VelbeTix.DAL
         {
             string sql;
             sql = "select Top 1 PerParentId from PermissionsOfBasic Where PerId=" + PerId + "";
-            DataTable dt = db.GetInstance(0).DataTable(sql);
+            DataTable dt = db.GetInstance(DbName.DbCode).DataTable(sql);
             sb.Append(PerId + ",");
             if (dt.Rows.Count > 0)
             {

@@ -18,12 +18,12 @@ namespace VelbeTix.DAL
     {
         private static Page Page()
         {
-            return @_.Page();
+            return _.Page();
         }
         //安全验证退出
         public static void Exit()
         {
-            @_.Exit();
+            _.Exit();
         }
         #region 常用验证方式
         /// <summary>
@@ -32,9 +32,7 @@ namespace VelbeTix.DAL
         /// <returns>登陆对象</returns>
         public static SafeInfo ChkUserLogin()
         {
-            SafeInfo val = null;
-            val = @_.ChkUserLogin();
-            return val;
+            return _.ChkUserLogin();
         }
         /// <summary>
         /// 按编号、密码验证
@@ -42,7 +40,7 @@ namespace VelbeTix.DAL
         /// <returns>是否成功登陆</returns>
         public static bool ChkUserLogin(string UserNo, string UserPwd)
         {
-            return @_.ChkUserLogin(UserNo, UserPwd);
+            return _.ChkUserLogin(UserNo, UserPwd);
         }
         /// <summary>
         /// 防止引用传参拷贝传值
@@ -50,7 +48,7 @@ namespace VelbeTix.DAL
         /// <param name="src"></param>
         public static void Copy(SafeInfo src)
         {
-            @_.Copy(src);
+            _.Copy(src);
         }
         /// <summary>
         /// 对话框
@@ -59,7 +57,7 @@ namespace VelbeTix.DAL
         /// <param name="url"></param>
         public static void MsgBox(string content, string url)
         {
-            @_.MsgBox(content, url);
+            _.MsgBox(content, url);
         }
         /// <summary>
         /// 直接页面跳转
@@ -67,13 +65,13 @@ namespace VelbeTix.DAL
         /// <param name="url"></param>
         public static void Location(string url)
         {
-            @_.Location(url);
+            _.Location(url);
         }
         #endregion
         #region 提交请求时从COOKIE载入值
         public static void BeginRequest()
         {
-            @_.BeginRequest();
+            _.BeginRequest();
         }
         #endregion
 
@@ -83,7 +81,7 @@ namespace VelbeTix.DAL
         /// </summary>
         public static string GetUserCookie()
         {
-            return @_.GetUserCookie();
+            return _.GetUserCookie();
         }
         /// <summary>
         /// 更新COOKICE,通常在ID变化时更新
@@ -92,7 +90,7 @@ namespace VelbeTix.DAL
         /// <param name="cookie_value"></param>
         public static void UpdateUserCookie(string cookie_name, string cookie_value)
         {
-            @_.UpdateUserCookie(cookie_name, cookie_value);
+            _.UpdateUserCookie(cookie_name, cookie_value);
         }
         /// <summary>
         /// 更新COOKICE
@@ -101,10 +99,10 @@ namespace VelbeTix.DAL
         /// <param name="src"></param>
         public static void UpdateUserCookie(string cookie_name, SafeInfo src)
         {
-            @_.UpdateUserCookie(cookie_name, src);
+            _.UpdateUserCookie(cookie_name, src);
         }
         #endregion
-        public static Safe_Interface @_ = new Safe_Interface //家长
+        public static Safe_Interface _ = new Safe_Interface //家长
         ("Parent@VelbeTix"
         , "Web_Student_Parent_Demo"
         , "ParentId"

@@ -23,7 +23,7 @@ namespace VelbeTix.DAL
         {
             switch (index)
             {
-                case 0:
+                case DbName.DbCode:
                     DbFactory df = new DbFactory();//声明类对象
                     return df.DriverNewDb();//如有并发首选DriverNewDb
             }
@@ -112,48 +112,48 @@ namespace VelbeTix.DAL
         public static StringBuilder dbo(StringBuilder sql)
         {
             StringBuilder newSql = new StringBuilder();
-            string str1 = sql.ToString();
-            dbo str2 = new dbo();
+            string text = sql.ToString();
+            dbo instance = new dbo();
             System.Reflection.MemberInfo[] setA = typeof(dbo).GetMembers(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Public);
             foreach (System.Reflection.MemberInfo memberInfoA in setA)
             {
                 if (memberInfoA is System.Reflection.FieldInfo)
                 {
                     System.Reflection.FieldInfo fieldInfoA = (System.Reflection.FieldInfo)(memberInfoA);
-                    string str4 = memberInfoA.Name;
-                    string str5 = fieldInfoA.GetValue(str2).ToString();
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\s", " " + str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\(", " " + str5 + @"(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\.", " " + str5 + ".", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"^" + str4 + @"\s", str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\(" + str4 + @"\s", "(" + str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"^" + str4 + @"$", str5, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    string name = memberInfoA.Name;
+                    string value = fieldInfoA.GetValue(instance).ToString();
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\s", " " + value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\(", " " + value + @"(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\.", " " + value + ".", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"^" + name + @"\s", value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\(" + name + @"\s", "(" + value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"^" + name + @"$", value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
             }
-            newSql.Append(str1);
+            newSql.Append(text);
             return newSql;
         }
         public static string dbo(string sql)
         {
-            string str1 = sql.ToString();
-            dbo str2 = new dbo();
+            string text = sql.ToString();
+            dbo instance = new dbo();
             System.Reflection.MemberInfo[] setA = typeof(dbo).GetMembers(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Public);
             foreach (System.Reflection.MemberInfo memberInfoA in setA)
             {
                 if (memberInfoA is System.Reflection.FieldInfo)
                 {
                     System.Reflection.FieldInfo fieldInfoA = (System.Reflection.FieldInfo)(memberInfoA);
-                    string str4 = memberInfoA.Name;
-                    string str5 = " " + fieldInfoA.GetValue(str2).ToString() + " ";
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\s", " " + str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\(", " " + str5 + @"(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\s" + str4 + @"\.", " " + str5 + ".", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"^" + str4 + @"\s", str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"\(" + str4 + @"\s", "(" + str5 + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                    str1 = System.Text.RegularExpressions.Regex.Replace(str1, @"^" + str4 + @"$", str5, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    string name = memberInfoA.Name;
+                    string value = " " + fieldInfoA.GetValue(instance).ToString() + " ";
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\s", " " + value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\(", " " + value + @"(", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\s" + name + @"\.", " " + value + ".", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"^" + name + @"\s", value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"\(" + name + @"\s", "(" + value + " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    text = System.Text.RegularExpressions.Regex.Replace(text, @"^" + name + @"$", value, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
             }
-            return str1;
+            return text;
         }
         #endregion
     }

@@ -167,9 +167,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -226,9 +224,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -260,9 +256,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -345,9 +339,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret2;
-			ret2 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret2)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -435,9 +427,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret2;
-			ret2 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret2)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -470,9 +460,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -525,9 +513,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -584,9 +570,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
@@ -618,9 +602,7 @@ namespace VelbeTix.DAL
 					}
 				}
 			}
-			bool ret1;
-			ret1 = db.GetInstance().ExecuteSql(sqlStrings);
-			if(ret1)
+			if(db.GetInstance().ExecuteSql(sqlStrings))
 			{
 				Utils.Utils.WriteValue(sb, "success");
 			}
