@@ -73,8 +73,8 @@ namespace VelbeTix.Web
             List<LogsInfo> list = new List<LogsInfo>();
             for (int i = 0; i < gv.Rows.Count; i++)
             {
-                bool flag = (bool)((CheckBox)gv.Rows[i].FindControl("cboxSelect")).Checked;
-                string LogId = (string)((HiddenField)gv.Rows[i].FindControl("HFLogId")).Value;
+                bool flag = ((CheckBox)gv.Rows[i].FindControl("cboxSelect")).Checked;
+                string LogId = ((HiddenField)gv.Rows[i].FindControl("HFLogId")).Value;
                 if (flag)
                 {
                     LogsInfo info = new LogsInfo();
@@ -115,8 +115,8 @@ namespace VelbeTix.Web
             string url = "";
             for (int i = 0; i < gv.Rows.Count; i++)
             {
-                bool flag = (bool)((CheckBox)gv.Rows[i].FindControl("cboxSelect")).Checked;
-                string LogId = (string)((HiddenField)gv.Rows[i].FindControl("HFLogId")).Value;
+                bool flag = ((CheckBox)gv.Rows[i].FindControl("cboxSelect")).Checked;
+                string LogId = ((HiddenField)gv.Rows[i].FindControl("HFLogId")).Value;
                 if (flag)
                 {
                     url += string.Format("LogId={0}&", LogId);

@@ -60,7 +60,7 @@ namespace VelbeTix.Web
                 lblNowShouldAmount.Text = Convert.ToDouble(modelSelect.Amount + modelSelect.NowBalanceDeposit + modelSelect.NowReserveAmount).ToString("0.0");
                 txtNowUpAmount.Text = modelSelect.NowBusinessAmount.ToString("0.0");
                 txtNowDownAmount.Text = "0.0";
-                txtAmount.Text = Convert.ToDouble(Convert.ToDouble(lblNowShouldAmount.Text) - modelSelect.NowBusinessAmount).ToString("0.0");
+                txtAmount.Text = (Convert.ToDouble(lblNowShouldAmount.Text) - modelSelect.NowBusinessAmount).ToString("0.0");
                 lblNowUserName.Text = modelSelect.NowUserName;
                 txtAmount.Attributes["readonly"] = "readonly";
                 // These saved strings are the base every later recalculation starts from, so
@@ -168,8 +168,8 @@ namespace VelbeTix.Web
                 }
                 // Both results add the down amount: the due label to the saved due, txtAmount to a;
                 // e.g. saved due 170 with down 10 gives 180.0.
-                lblNowShouldAmount.Text = Convert.ToDouble(Convert.ToDouble(ViewState["NowShouldAmount"]) + Convert.ToDouble(txtNowDownAmount.Text)).ToString("0.0");
-                txtAmount.Text = Convert.ToDouble(Convert.ToDouble(txtNowDownAmount.Text) + a).ToString("0.0");
+                lblNowShouldAmount.Text = (Convert.ToDouble(ViewState["NowShouldAmount"]) + Convert.ToDouble(txtNowDownAmount.Text)).ToString("0.0");
+                txtAmount.Text = (Convert.ToDouble(txtNowDownAmount.Text) + a).ToString("0.0");
             }
             catch (Exception ex)
             {
@@ -177,7 +177,7 @@ namespace VelbeTix.Web
                 // amount to 0.0, leaving txtAmount equal to a.
                 lblNowShouldAmount.Text = Convert.ToDouble(ViewState["NowShouldAmount"]).ToString("0.0");
                 txtNowDownAmount.Text = "0.0";
-                txtAmount.Text = Convert.ToDouble(a).ToString("0.0");
+                txtAmount.Text = a.ToString("0.0");
             }
         }
 

@@ -23,19 +23,19 @@ namespace VelbeTix.Web
             if (!IsPostBack)
             {
                 Safe.InitManage();
-                int datetype = 0;
-                try { datetype = int.Parse(Request.QueryString[0].ToString()); }
-                catch { datetype = 0; }
-                BindData(datetype);
+                int id = 0;
+                try { id = int.Parse(Request.QueryString[0].ToString()); }
+                catch { id = 0; }
+                BindData(id);
             }
         }
         /// <summary>
         /// 绑定所有数据
         /// </summary>
         DALRalnevik_ChangeUser obj = new DALRalnevik_ChangeUser();
-        private void BindData(int dataid)
+        private void BindData(int id)
         {
-            System.Data.DataTable dtlist = obj.GetChangeUserListByID(dataid);
+            System.Data.DataTable dtlist = obj.GetChangeUserListByID(id);
             this.GridView1.DataSource = dtlist.DefaultView;
             this.GridView1.DataBind();
             if (dtlist.Rows.Count == 1)

@@ -177,7 +177,7 @@ namespace VelbeTix.Web
 
 			string dctext = (direction=="up")?"向上":"向下";
 
-			int __count=0;
+			int count=0;
 
 			int sort_num=0;
 			int id=0;
@@ -192,16 +192,16 @@ namespace VelbeTix.Web
 				{
 					
 					id=Convert.ToInt32((gView.Rows[i].FindControl(key) as HiddenField).Value);
-					__count++;
+					count++;
 					r=i;
 				}
 			}
 
-			if (__count==0)
+			if (count==0)
 			{
                 Utils.Utils.Alert("很抱歉!请选择您要的" + dctext + "移动的记录!");
 			}
-			else if (__count>1)
+			else if (count>1)
 			{
 				Utils.Utils.Alert("很抱歉!您只能选着一条记录进行" + dctext + "移动!");
 			}	

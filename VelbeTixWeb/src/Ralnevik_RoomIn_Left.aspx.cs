@@ -125,21 +125,21 @@ namespace VelbeTix.Web
             {
                 //入住时间<config.Day_StartTime  计费时间截至当前(取系统)，向前取前一个Day_QuitTime_1
                 //入住时间>config.Day_StartTime  计费时间截至Day_QuitTime_1
-                DateTime Yesterday = Convert.ToDateTime(roomIn.InTime.ToString("yyyy-MM-dd 00:00")); //入住当天零点
+                DateTime InDayMidnight = Convert.ToDateTime(roomIn.InTime.ToString("yyyy-MM-dd 00:00")); //入住当天零点
                 DateTime EndTime = Convert.ToDateTime(roomIn.InTime.ToString("yyyy-MM-dd " + config.Day_StartTime + "")); //开盘值
                 DateTime BillingEnd = Convert.ToDateTime(roomIn.InTime.ToString("yyyy-MM-dd " + config.Day_QuitTime_1 + "")); //今天19前,昨天19后算昨天19
-                if (roomIn.InTime >= Yesterday && roomIn.InTime <= EndTime)
+                if (roomIn.InTime >= InDayMidnight && roomIn.InTime <= EndTime)
                 {
                     BillingEnd = Convert.ToDateTime(roomIn.InTime.AddDays(-1).ToString("yyyy-MM-dd " + config.Day_QuitTime_1 + ""));
                 }
-                DateTime Now = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd " + config.Day_QuitTime_1 + ""));
+                DateTime TodayQuitTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd " + config.Day_QuitTime_1 + ""));
                 string[] ArrEndAllow = TimeArray(config.Day_QuitTime_1);
 
                 string[] ArrQuitTime = TimeArray(config.Day_QuitTime_2);
 
                 DateTime Allow = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd " + ArrEndAllow[0] + ":" + config.Day_AllowMinute + ""));
                 DateTime QuitTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd " + ArrQuitTime[0] + ":" + config.Day_AllowMinute + ""));
-                day = SubTimeDays(BillingEnd, Now);
+                day = SubTimeDays(BillingEnd, TodayQuitTime);
 
                 if (day == 0)
                 {
@@ -175,14 +175,13 @@ namespace VelbeTix.Web
 
 
 
-            double money = Convert.ToDouble(day * ActualMoney);
+            double money = day * ActualMoney;
             lblPrice.Text = ActualMoney.ToString("0.0");
             lblReceivableAmount.Text = money.ToString("0.0");
         }
         private string[] TimeArray(string str)
         {
-            string[] rtimes = str.Split(':');
-            return rtimes;
+            return str.Split(':');
         }
         /// <summary>
         ///计算两个时间的小时差
@@ -232,11 +231,9 @@ namespace VelbeTix.Web
                 default:
                     break;
             }
-            string resultStr;
             if (dt2 < dt1)
             {
-                resultStr = "-" + result;
-                result = Convert.ToDouble(resultStr);
+                result = Convert.ToDouble("-" + result);
             }
             return result;
         }

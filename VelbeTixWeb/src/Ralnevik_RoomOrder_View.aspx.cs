@@ -42,9 +42,9 @@ namespace VelbeTix.Web
 		private void reqParam()
 		{
 			string ID = Utils.Utils.Request("ID");
-			bool ert = true;
-			if (!Utils.Utils.IsInteger(ID))ert = false;
-			if (ert)
+			bool isValid = true;
+			if (!Utils.Utils.IsInteger(ID))isValid = false;
+			if (isValid)
 			{
 				DataTable dt = obj.GetOfView(Convert.ToInt32(ID));
 				if (dt.Rows.Count > 0)

@@ -51,13 +51,13 @@ namespace VelbeTix.Web
             GridView1.DataSource = dt;
             GridView1.DataBind();
             //获取当前账单的实收总金额
-            double ActualAmount1 = Convert.ToDouble(dt.Compute("sum(ReceivableAmount)", ""));//应收
-            double ActualAmount2 = Convert.ToDouble(dt.Compute("sum(ActualAmount)", ""));//实收
-            double ActualAmount3 = Convert.ToDouble(dt.Compute("sum(Deposit)", ""));//充值
-            lblReceivableAmount.Text = (ActualAmount1.ToString("0.0"));
-            txtActualAmount.Text = ActualAmount2.ToString("0.0");
-            lblDeposit.Text = ActualAmount3.ToString("0.0");
-            lblZero.Text = Convert.ToDouble((ActualAmount3 - ActualAmount1)).ToString("0.0");
+            double ReceivableAmount = Convert.ToDouble(dt.Compute("sum(ReceivableAmount)", ""));//应收
+            double ActualAmount = Convert.ToDouble(dt.Compute("sum(ActualAmount)", ""));//实收
+            double Deposit = Convert.ToDouble(dt.Compute("sum(Deposit)", ""));//充值
+            lblReceivableAmount.Text = (ReceivableAmount.ToString("0.0"));
+            txtActualAmount.Text = ActualAmount.ToString("0.0");
+            lblDeposit.Text = Deposit.ToString("0.0");
+            lblZero.Text = (Deposit - ReceivableAmount).ToString("0.0");
             txtPayAmount.Text = "0.0";
         }
 
@@ -205,7 +205,7 @@ namespace VelbeTix.Web
         {
             double RealAmount=Convert.ToDouble(txtActualAmount.Text);
             double PayAmount = Convert.ToDouble(txtPayAmount.Text);
-            lblZero.Text =Convert.ToDouble((PayAmount - RealAmount)).ToString("0.0");
+            lblZero.Text =(PayAmount - RealAmount).ToString("0.0");
         }
 
         

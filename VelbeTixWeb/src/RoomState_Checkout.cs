@@ -214,7 +214,7 @@ namespace VelbeTix.Web
                 Number = 0;
             }
 
-            double ReceivableAmount = Convert.ToDouble(Number * Price);
+            double ReceivableAmount = Number * Price;
             drRoomRoom["ReceivableAmount"] = ReceivableAmount;
             double ActualAmount = ReceivableAmount - roomInInfo.Deposit;
             drRoomRoom["ActualAmount"] = ActualAmount;
@@ -272,8 +272,7 @@ namespace VelbeTix.Web
             }
             if (dt2 < dt1)
             {
-                string str9 = "-" + Value1 + "";
-                Value1 = Convert.ToDouble(str9);
+                Value1 = Convert.ToDouble("-" + Value1 + "");
             }
             return Value1;
         }

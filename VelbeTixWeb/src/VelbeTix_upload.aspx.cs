@@ -71,8 +71,7 @@ namespace VelbeTix.Web
                                     {
                                         if (item.Trim() != "")
                                         {
-                                            int sp = item.Split('x').Length;
-                                            if (sp == 2)
+                                            if (item.Split('x').Length == 2)
                                             {
                                                 int _width = 0;
                                                 int _height = 0;
@@ -90,7 +89,6 @@ namespace VelbeTix.Web
                                         // position.
                                         Bitmap backimage = new Bitmap(1, 1);
                                         ImageWatermark.WatemarkPos watemarkPos = ImageWatermark.WatemarkPos.RightBootom;
-                                        watemarkPos = ImageWatermark.WatemarkPos.RightBootom;
                                         Utils.Utils.FileUploadImageByUserSign_Swf(file, 60, objImageSize, backimage, watemarkPos, ref filepath, CreaterUserId);
                                         backimage.Dispose();
 

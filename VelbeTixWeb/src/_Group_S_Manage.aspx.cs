@@ -171,15 +171,15 @@ namespace VelbeTix.Web
                 CheckBox chk = (e.Row.FindControl("cboxSelect") as CheckBox);
 
                 DataRowView rv = (DataRowView)e.Row.DataItem;
-                string UserId = "";
+                string strID = "";
 
-                UserId += string.Format(",'{0}'", rv["A_GroupId_S"].ToString());
+                strID += string.Format(",'{0}'", rv["A_GroupId_S"].ToString());
                 
 
                 // For a checkbox client id X and group id 5, this writes <script>chk.push(new
                 // Array('X','5'));</script>, which pairs each row's checkbox with its ID for
                 // script on the page.
-                string h = string.Format("<script>chk.push(new Array('{0}'{1}));</script>", chk.ClientID, UserId);
+                string h = string.Format("<script>chk.push(new Array('{0}'{1}));</script>", chk.ClientID, strID);
 
                 (e.Row.FindControl("cboxHelp") as Literal).Text = h;
             }

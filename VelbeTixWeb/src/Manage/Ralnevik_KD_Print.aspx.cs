@@ -182,8 +182,7 @@ namespace VelbeTix.Web.Manage
 
             try
             {
-                decimal sdfj = Convert.ToDecimal(numstr);
-                return CmycurD(sdfj);//返回大写
+                return CmycurD(Convert.ToDecimal(numstr));//返回大写
 
             }
             catch

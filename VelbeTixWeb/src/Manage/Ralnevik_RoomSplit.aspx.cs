@@ -32,12 +32,12 @@ namespace VelbeTix.Web.Manage
             int roomId=Convert.ToInt32(Utils.Utils.Request("RoomID"));
             Ralnevik_RoomInfo RoomModel = new DALRalnevik_Room().GetOfObject(roomId);
             Ralnevik_RoomInInfo model = new DALRalnevik_RoomIn().GetOfObject("RoomCode", RoomModel.Code, "State", "正在消费");
-            DataTable TreeView=new DALRalnevik_RoomIn().GetOfList(0, "(PID=3) And State='正在消费'", " RoomCode Asc");
+            DataTable dtMain=new DALRalnevik_RoomIn().GetOfList(0, "(PID=3) And State='正在消费'", " RoomCode Asc");
             
-            if (TreeView.Rows.Count > 0)
+            if (dtMain.Rows.Count > 0)
             {
                 TreeView1.Nodes.Clear();
-                foreach (DataRow dr in TreeView.Rows)
+                foreach (DataRow dr in dtMain.Rows)
                 {
                     TreeNode Tn = new TreeNode();
                     Tn.Value = dr["RoomCode"].ToString();

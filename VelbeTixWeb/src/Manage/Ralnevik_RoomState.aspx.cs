@@ -168,11 +168,9 @@ namespace VelbeTix.Web.Manage
             {
                 if (op_open.IndexOf("KD") != -1)
                 {
-                    string ID0 = op_open.Substring(3);
-
                     // The ID is URL-encoded for the query string and then attribute-encoded for
                     // src, and the hidden iframe loads Ralnevik_KD_Print.aspx with it.
-                    Literal1.Text = "<iframe src=\"Ralnevik_KD_Print.aspx?ID=" + System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(ID0)) + "\" style=\"display:none\"></iframe>";
+                    Literal1.Text = "<iframe src=\"Ralnevik_KD_Print.aspx?ID=" + System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.UrlEncode(op_open.Substring(3))) + "\" style=\"display:none\"></iframe>";
                 }
                 if (op_open.IndexOf("JD") != -1)//结帐: "JD=" + 入住ID, 打印结帐单
                 {

@@ -114,10 +114,7 @@ namespace VelbeTix.Web.Manage
             txtDiscountPercentage.Text =
             rule.IsFull ? rule.FullDiscount.ToString("0.0") : "1";
 
-            txtPrice.Text = Convert.ToSingle
-                (rule.IsFull ? 
-                rule.FullDiscount * type.Price : type.Price)
-                .ToString("0.0");
+            txtPrice.Text = (rule.IsFull ? rule.FullDiscount * type.Price : type.Price).ToString("0.0");
 
             chkIsHour_CheckedChanged(null, EventArgs.Empty);//触发
             
@@ -287,10 +284,7 @@ namespace VelbeTix.Web.Manage
             txtDiscountPercentage.Text =
             rule.IsFull ? rule.FullDiscount.ToString("0.0") : "1";
 
-            txtPrice.Text = Convert.ToSingle
-                (rule.IsFull ?
-                rule.FullDiscount * Price : Price)
-                .ToString("0.0");
+            txtPrice.Text = (rule.IsFull ? rule.FullDiscount * Price : Price).ToString("0.0");
 
         }
         protected void txtDiscountPercentage_TextChanged(object sender, EventArgs e)
@@ -305,7 +299,7 @@ namespace VelbeTix.Web.Manage
                     m = 1;
                 }
 
-              txtPrice.Text = Convert.ToDouble( m *Convert.ToDouble(txtRoomPrice.Text) ).ToString("0.0");
+              txtPrice.Text = (m * Convert.ToDouble(txtRoomPrice.Text)).ToString("0.0");
             }
             catch (Exception)
             {

@@ -44,9 +44,9 @@ namespace VelbeTix.Web
 		private void reqParam()
 		{
 			string UserId_S = Utils.Utils.Request("UserId_S");
-			bool ert = true;
-			if (!Utils.Utils.IsInteger(UserId_S))ert = false;
-			if (ert)
+			bool isValid = true;
+			if (!Utils.Utils.IsInteger(UserId_S))isValid = false;
+			if (isValid)
 			{
 				DataTable dt = obj.GetOfView(Convert.ToInt32(UserId_S));
 				if (dt.Rows.Count > 0)

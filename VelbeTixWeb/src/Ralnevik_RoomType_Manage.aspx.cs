@@ -56,8 +56,8 @@ namespace VelbeTix.Web
         private void BindData()
         {
 
-            string A = txtA_Name.Text.Trim();
-            obj.GetOfList(GridView1, Pager1, A);
+            string A_Name = txtA_Name.Text.Trim();
+            obj.GetOfList(GridView1, Pager1, A_Name);
         }
         protected void Pager1_SubPager(object sender, EventArgs e)
         {

@@ -49,8 +49,7 @@ namespace VelbeTix.Web
         private void reqParam()
         {
             // 表示从修改页面过来
-            bool check = Utils.Utils.IsRequestStr();
-            if (check)
+            if (Utils.Utils.IsRequestStr())
             {
                 // An ID that isn't an integer, or that matches no record, leads to a SendPage
                 // message instead of a filled form.

@@ -42,10 +42,10 @@ namespace VelbeTix.Web
         private void reqParam()
         {
             string FileId = Utils.Utils.Request("FileId");
-            bool bError = true;
-            if (!Utils.Utils.IsInteger(FileId)) bError = false;
+            bool isValid = true;
+            if (!Utils.Utils.IsInteger(FileId)) isValid = false;
 
-            if (bError)
+            if (isValid)
             {
                 DataTable dt = obj.GetOfView(Convert.ToInt32(FileId));
                 if (dt.Rows.Count > 0)
