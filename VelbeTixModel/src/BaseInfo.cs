@@ -466,8 +466,7 @@ namespace VelbeTix.Model
             System.Collections.Hashtable Hash = new System.Collections.Hashtable();
             foreach (System.Reflection.PropertyInfo p in PI)
             {
-                string Name = p.Name;
-                if (Name == "Hash")
+                if (p.Name == "Hash")
                 {
                     Hash = (Hashtable)p.GetValue(T1 != null ? T1 : T2, null);
                 }
@@ -539,8 +538,7 @@ namespace VelbeTix.Model
             System.Collections.Hashtable Hash = new System.Collections.Hashtable();
             foreach (System.Reflection.PropertyInfo p in PI)
             {
-                string Name = p.Name;
-                if (Name == "Hash")
+                if (p.Name == "Hash")
                 {
                     Hash = (Hashtable)p.GetValue(T1, null);
                 }
@@ -594,8 +592,7 @@ namespace VelbeTix.Model
             System.Collections.Hashtable Hash = new System.Collections.Hashtable();
             foreach (System.Reflection.PropertyInfo p in PI)
             {
-                string Name = p.Name;
-                if (Name == "Hash")
+                if (p.Name == "Hash")
                 {
                     foreach (T E in T1)
                     {

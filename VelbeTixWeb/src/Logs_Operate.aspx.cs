@@ -142,7 +142,7 @@ namespace VelbeTix.Web
             string LogAddDate=txtLogAddDate.Text.Trim();
             string LogId=HFLogId.Value;
 
-            if (!Utils.Utils.IsEmpty(LogId))
+            if (!Utils.Utils.HasValue(LogId))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 LogId 为空!");
             }

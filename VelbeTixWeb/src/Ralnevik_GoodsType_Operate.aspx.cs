@@ -142,7 +142,7 @@ namespace VelbeTix.Web
             string AddDate = txtAddDate.Text.Trim();
             string ID = HFID.Value;//"唯一标识ID"
 
-            if (!Utils.Utils.IsEmpty(ID))
+            if (!Utils.Utils.HasValue(ID))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
             }

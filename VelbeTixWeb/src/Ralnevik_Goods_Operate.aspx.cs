@@ -226,7 +226,7 @@ namespace VelbeTix.Web
 
 
             // The ID checks come before the field checks, so an ID problem is reported first.
-            if (!Utils.Utils.IsEmpty(_A_ID))
+            if (!Utils.Utils.HasValue(_A_ID))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
                 return ;

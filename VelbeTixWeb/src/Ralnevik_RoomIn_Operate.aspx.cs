@@ -317,7 +317,7 @@ namespace VelbeTix.Web
             string txtAddDate_T = txtAddDate.Text.Trim();
 
             string Req_ID = HFID.Value;
-            if (!Utils.Utils.IsEmpty(Req_ID))
+            if (!Utils.Utils.HasValue(Req_ID))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 ID 为空!"); return;
             }

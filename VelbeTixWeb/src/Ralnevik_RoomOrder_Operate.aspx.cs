@@ -170,7 +170,7 @@ namespace VelbeTix.Web
       string str_i_UserName = txtUserName.Text.Trim();
       string str_i_AddDate = txtAddDate.Text.Trim();
       string req_id = HFID.Value;
-      if (Utils.Utils.IsEmpty(req_id) == false)
+      if (Utils.Utils.HasValue(req_id) == false)
       {
         Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
       }

@@ -183,7 +183,7 @@ namespace VelbeTix.Web
             // The key comes from HFID, which reqParam filled on first load.
             string ID = HFID.Value;
 
-            if (!Utils.Utils.IsEmpty(ID))
+            if (!Utils.Utils.HasValue(ID))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
             }

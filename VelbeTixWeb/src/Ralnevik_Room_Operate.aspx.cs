@@ -250,7 +250,7 @@ namespace VelbeTix.Web
             string txtState0 = txtState.Text.Trim(); 
             string txtSort0 = txtSort.Text.Trim();
             string HFID0 = HFID.Value;
-            if (!Utils.Utils.IsEmpty(HFID0))
+            if (!Utils.Utils.HasValue(HFID0))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
                 return;

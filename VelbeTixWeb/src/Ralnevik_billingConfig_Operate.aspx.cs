@@ -203,7 +203,7 @@ namespace VelbeTix.Web
 			
 			string ID = HFID.Value;
 			
-			if (!Utils.Utils.IsEmpty(ID)) {
+			if (!Utils.Utils.HasValue(ID)) {
 				Utils.Utils.Alert("很抱歉!标识参数 ID 为空!");
             }
 			else if (!Utils.Utils.IsInteger(ID)) {

@@ -177,7 +177,7 @@ else
 
 	//判断标识参数的整型数据类型
 
- 	if (!Utils.Utils.IsEmpty(UserId_S))
+ 	if (!Utils.Utils.HasValue(UserId_S))
 	{
 		Utils.Utils.Alert("很抱歉!标识参数 UserId_S 为空!");
 	}

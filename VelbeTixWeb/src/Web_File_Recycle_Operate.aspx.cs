@@ -187,7 +187,7 @@ namespace VelbeTix.Web
 
 
             // The FileId checks run first, so an ID problem is reported before any field error.
-            if (!Utils.Utils.IsEmpty(_A_FileId))
+            if (!Utils.Utils.HasValue(_A_FileId))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 FileId 为空!");
                 return ;

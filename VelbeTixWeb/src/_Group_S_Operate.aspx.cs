@@ -132,7 +132,7 @@ namespace VelbeTix.Web
 
             string GroupId_S = this.HFGroupId_S.Value;
 
-            if (!Utils.Utils.IsEmpty(GroupId_S))
+            if (!Utils.Utils.HasValue(GroupId_S))
             {
                 Utils.Utils.Alert("很抱歉!标识参数 GroupId_S 为空!");
             }

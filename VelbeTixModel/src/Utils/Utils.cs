@@ -65,7 +65,7 @@ namespace VelbeTix.Utils
         /// <summary>
         /// 有值时为 true
         /// </summary>
-        public static bool IsEmpty(string s)
+        public static bool HasValue(string s)
         {
             return !string.IsNullOrEmpty(s) && s.Trim() != "";
         }
